@@ -1,0 +1,77 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace SelsaRen.Common
+{
+    public partial class BinaryDataRef : IDisposable
+    {
+        private unsafe boost.NativeBinaryData* m_ptr;
+
+        /// <summary>
+        /// With true, the native object is released and m_ptr is cleared, so calling Dispose again
+        /// does nothing. With false, only zvo runs.
+        /// </summary>
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool a)
+        {
+            if (a)
+            {
+                boost.NativeBinaryData* b = m_ptr;
+                if (b != null)
+                {
+                    // rab must run before delete, because b is invalid once its memory has been
+                    // freed.
+                    global::Module1.rab(b);
+                    global::Module1.delete((void*)b);
+                }
+                m_ptr = null;
+            }
+            else
+            {
+                zvo();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        public unsafe BinaryData* Ptr
+        {
+            get
+            {
+                // Reads the first eight bytes of the native object as the pointer. m_ptr is not
+                // checked here, so check IsNull first.
+                return (BinaryData*)*(long*)m_ptr;
+            }
+        }
+
+        public unsafe BinaryData* Ref
+        {
+            get {
+                return (BinaryData*)*(long*)m_ptr;
+            }
+        }
+
+        public unsafe bool IsNull
+        {
+            get
+            {
+                int a;
+                boost.NativeBinaryData* b = m_ptr;
+                // True when m_ptr is null, which is the case after Dispose, or when the stored
+                // pointer is zero.
+                if (b != null && *(long*)b != 0)
+                {
+                    a = 0;
+                }
+                else
+                {
+                    a = 1;
+                }
+                return (byte)a != 0;
+            }
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices;
+using SelsaRen.Engine;
+
+namespace SelsaRen.EngineCore
+{
+    #region CPP Wrapper Definitions
+
+    #region ActivationInformation Struct
+    [StructLayout(LayoutKind.Sequential, Size = 1656)]
+    public struct ActivationInformation
+    {
+        int dummy;
+    }
+    #endregion
+
+    #endregion
+}
