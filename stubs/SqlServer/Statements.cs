@@ -103,11 +103,11 @@ namespace SelsaRen.Stubs.SqlServer
             return "^" + Regex.Escape(Normalize(statement)) + "$";
         }
 
-        /// <summary>Collapses whitespace, drops it around ( ) , = and drops a trailing semicolon.</summary>
+        /// <summary>Collapses whitespace, drops it around ( , = and before ) and drops a trailing semicolon.</summary>
         public static string Normalize(string sql)
         {
             var text = Regex.Replace(sql ?? "", @"\s+", " ").Trim().TrimEnd(';').Trim();
-            return Regex.Replace(text, @" ?([(),=]) ?", "$1");
+            return Regex.Replace(Regex.Replace(text, @" ?([(,=]) ?", "$1"), @" \)", ")");
         }
 
         public static Outcome Run(Session session, string sql, IDictionary<string, object> parameters)
