@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using SelsaRen.Engine;
 
 namespace SelsaRen.EngineCore
 {

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using SelsaRen.EngineCore.ServerSide;
 
 namespace SelsaRen.Log 
 { 
