@@ -261,7 +261,7 @@ namespace SelsaRen.DataDiff.Integration.UI.Controls.Compare
 
 	    private void RunDataDiffApplication()
         {
-            string strDataDiffAddinLocation = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string strDataDiffAddinLocation = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             int Position = strDataDiffAddinLocation.IndexOf("file:");
             if (Position >= 0)
                 strDataDiffAddinLocation = strDataDiffAddinLocation.Substring(6);
@@ -324,7 +324,7 @@ namespace SelsaRen.DataDiff.Integration.UI.Controls.Compare
                 // is caught below. defaultOptions then keeps the values from its constructor.
                 System.Xml.XmlElement defElem = doc.DocumentElement["MyDefaultOptions"];
 
-                defaultOptions.AsXmlString = defElem.OuterXml;
+                defaultOptions.AsXmlString = defElem.InnerXml;
             }
             catch (Exception ex)
             {
@@ -337,12 +337,15 @@ namespace SelsaRen.DataDiff.Integration.UI.Controls.Compare
             {
                 System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
                 doc.XmlResolver = null;
-                // The file must already exist and contain MyDefaultOptions; otherwise the
-                // exception is logged and nothing is written.
-                doc.Load(OptionsFilePath);
+                // A missing file or MyDefaultOptions element is created.
+                if (File.Exists(OptionsFilePath))
+                    doc.Load(OptionsFilePath);
+                else
+                    doc.AppendChild(doc.CreateElement("Options"));
 
-                System.Xml.XmlElement defElem = doc.DocumentElement["MyDefaultOptions"];
-                defElem.InnerText = defaultOptions.AsXmlString;
+                System.Xml.XmlElement defElem = doc.DocumentElement["MyDefaultOptions"]
+                    ?? (System.Xml.XmlElement)doc.DocumentElement.AppendChild(doc.CreateElement("MyDefaultOptions"));
+                defElem.InnerXml = defaultOptions.AsXmlString;
                 doc.Save(OptionsFilePath);
             }
             catch (Exception ex)
@@ -352,24 +355,25 @@ namespace SelsaRen.DataDiff.Integration.UI.Controls.Compare
         }
         private void btnMyDefaults_Click(object sender, EventArgs e)
         {
-            // SaveOptions writes the UI into whatever Options is assigned. Pointing it at
-            // defaultOptions for one call captures the UI as personal defaults. Restoring
-            // afterwards leaves the project's options object untouched.
-            Engine.Options oldOptions = projectOptions.Options;
-            projectOptions.Options = defaultOptions;
+            // SaveOptions writes the UI into the sections the rows were bound to at Init, the
+            // project's. Their values are taken as personal defaults, then the project's own
+            // values are put back, leaving the project's options untouched.
+            string oldOptions = projectOptions.Options.AsXmlString;
             projectOptions.SaveOptions();
-            projectOptions.Options = oldOptions;
+            defaultOptions.AsXmlString = projectOptions.Options.AsXmlString;
+            projectOptions.Options.AsXmlString = oldOptions;
             SaveDefaultSettings();
         }
 
         private void btnDefaults_Click(object sender, EventArgs e)
         {
-            // This shows the personal defaults in the UI without replacing the project's Options
-            // object. The next SaveOptions, run on Compare, copies them into the project.
-            Engine.Options oldOptions = projectOptions.Options;
-            projectOptions.Options = defaultOptions;
+            // This shows the personal defaults in the UI without changing the project's options:
+            // the rows read the project's sections, so the defaults stand there for the load only.
+            // The next SaveOptions, run on Compare, copies them into the project.
+            string oldOptions = projectOptions.Options.AsXmlString;
+            projectOptions.Options.AsXmlString = defaultOptions.AsXmlString;
             projectOptions.LoadOptions();
-            projectOptions.Options = oldOptions;
+            projectOptions.Options.AsXmlString = oldOptions;
 
         }
 

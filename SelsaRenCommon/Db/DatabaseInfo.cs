@@ -1,0 +1,108 @@
+using System.Collections.Generic;
+using System.Data.SqlClient;
+
+namespace SelsaRen.Common.Db
+{
+    /// <summary>The kinds of data source a connection side can point at; combined as flags.</summary>
+    [System.Flags]
+    public enum DataSourceType
+    {
+        Database = 1,
+        Backup = 2
+    }
+
+    /// <summary>Connection settings of one data source.</summary>
+    public interface IDatabaseInfo
+    {
+        string ServerName { get; set; }
+        string DatabaseName { get; set; }
+        string Login { get; set; }
+        string Password { get; set; }
+        bool TrustedConnection { get; set; }
+        bool StoreEncryptedPassword { get; set; }
+        uint Timeout { get; set; }
+        bool Pooling { get; set; }
+        bool Encrypt { get; set; }
+        int ExecutionTimeout { get; set; }
+        DataSourceType SourceType { get; set; }
+        string ConnectionString { get; }
+    }
+
+    /// <summary>A data source read from backup files.</summary>
+    public interface IBackupDatasource
+    {
+        string InitialDirectory { get; set; }
+        string[] BackupFiles { get; set; }
+    }
+
+    /// <summary>The backup files of one data source.</summary>
+    public class BackupFileCollection : List<string>
+    {
+        public string InitialDirectory { get; set; }
+
+        public BackupFileCollection Clone()
+        {
+            BackupFileCollection copy = (BackupFileCollection)System.Activator.CreateInstance(GetType());
+            copy.AddRange(this);
+            copy.InitialDirectory = InitialDirectory;
+            return copy;
+        }
+    }
+
+    /// <summary>The connection settings of one session with a server and database.</summary>
+    public class CurrentSession : IDatabaseInfo
+    {
+        public CurrentSession()
+        {
+            TrustedConnection = true;
+            Pooling = true;
+            Timeout = 15;
+            ExecutionTimeout = 10000;
+            SourceType = DataSourceType.Database;
+        }
+
+        public CurrentSession(string server, string database, bool trusted, string user, string password, bool storeEncryptedPassword)
+            : this()
+        {
+            ServerName = server;
+            DatabaseName = database;
+            TrustedConnection = trusted;
+            Login = user;
+            Password = password;
+            StoreEncryptedPassword = storeEncryptedPassword;
+        }
+
+        public string ServerName { get; set; }
+        public string DatabaseName { get; set; }
+        public string Login { get; set; }
+        public string Password { get; set; }
+        public bool TrustedConnection { get; set; }
+        public bool StoreEncryptedPassword { get; set; }
+        public uint Timeout { get; set; }
+        public bool Pooling { get; set; }
+        public bool Encrypt { get; set; }
+        public int ExecutionTimeout { get; set; }
+        public DataSourceType SourceType { get; set; }
+
+        public string ConnectionString
+        {
+            get { return SqlCommon.BuildConnectionString(this); }
+        }
+
+        /// <summary>Copies the connection settings of another data source.</summary>
+        public void Clone(IDatabaseInfo info)
+        {
+            ServerName = info.ServerName;
+            DatabaseName = info.DatabaseName;
+            Login = info.Login;
+            Password = info.Password;
+            TrustedConnection = info.TrustedConnection;
+            StoreEncryptedPassword = info.StoreEncryptedPassword;
+            Timeout = info.Timeout;
+            Pooling = info.Pooling;
+            Encrypt = info.Encrypt;
+            ExecutionTimeout = info.ExecutionTimeout;
+            SourceType = info.SourceType;
+        }
+    }
+}

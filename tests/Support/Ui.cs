@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace SelsaRen.Tests.Support
+{
+    /// <summary>Helpers for driving WinForms code in tests.</summary>
+    internal static class Ui
+    {
+        /// <summary>Runs the action; every dialog it opens is closed and its text returned.</summary>
+        public static List<string> CloseDialogs(Action action)
+        {
+            List<string> texts = new List<string>();
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f.Modal).ToArray())
+                {
+                    texts.Add(DialogText(form));
+                    form.DialogResult = DialogResult.Yes;
+                    form.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            return texts;
+        }
+
+        private static string DialogText(Form form)
+        {
+            FieldInfo field = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            string text = field == null ? null : field.GetValue(form) as string;
+            return text ?? string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text));
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        public static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        /// <summary>Puts the control on a shown form, as a host window would.</summary>
+        public static Form Host(Control control)
+        {
+            Form form = new Form { Width = 760, Height = 420 };
+            control.Dock = DockStyle.Fill;
+            form.Controls.Add(control);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+    }
+
+    /// <summary>Points the user's data folder at a fresh temporary folder for the test's life.</summary>
+    internal sealed class TempHome : IDisposable
+    {
+        private readonly string m_old = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+
+        public TempHome()
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "selsaren-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Folder);
+        }
+
+        public string Folder { get; private set; }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", m_old);
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+    }
+}
