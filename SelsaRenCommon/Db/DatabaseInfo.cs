@@ -8,7 +8,22 @@ namespace SelsaRen.Common.Db
     public enum DataSourceType
     {
         Database = 1,
-        Backup = 2
+        Backup = 2,
+        /// <summary>A live database, as the schema compare names it; treated as Database.</summary>
+        LiveDb = 4,
+        /// <summary>A snapshot file of a database's schema.</summary>
+        Snapshot = 8,
+        /// <summary>A SQL Server database, as designers set it; treated as Database.</summary>
+        MSSQL = 16
+    }
+
+    /// <summary>What a snapshot file says about the database it was taken from.</summary>
+    public interface ISnapshotInfo
+    {
+        string ServerName { get; }
+        string DateCreated { get; }
+        string DatabaseName { get; }
+        bool IsValid { get; }
     }
 
     /// <summary>Connection settings of one data source.</summary>

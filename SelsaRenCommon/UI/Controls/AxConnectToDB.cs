@@ -10,6 +10,12 @@ using SelsaRen.Common.UI.Forms;
 
 namespace SelsaRen.Common.UI.Controls
 {
+    /// <summary>Asks whether a file is a snapshot that can be read.</summary>
+    public delegate bool CheckSnapshotEvent(string filePath);
+
+    /// <summary>Asks for what a snapshot file says about its database; null when it says nothing.</summary>
+    public delegate void SnapshotInfoNeeded(string snapshotFile, out ISnapshotInfo info);
+
     /// <summary>
     /// One side of a connection: a SQL Server database (server, authentication, login, password,
     /// database) or a set of backup files. Loads from and saves to an IDatabaseInfo.
@@ -36,6 +42,10 @@ namespace SelsaRen.Common.UI.Controls
         private readonly Label lblBackup = new Label();
         private readonly TextBox txtBackupFiles = new TextBox();
         private readonly Button btnBackupFiles = new Button();
+        private readonly Label lblSnapshot = new Label();
+        private readonly TextBox txtSnapshot = new TextBox();
+        private readonly Button btnSnapshot = new Button();
+        private readonly Label lblSnapshotInfo = new Label();
 
         private IDatabaseInfo m_dbInfo;
         private BackupFileCollection m_backupInfo;
@@ -48,6 +58,9 @@ namespace SelsaRen.Common.UI.Controls
         private string m_sqlAuthCaption = "SQL Server Authentication";
 
         public event EventHandler ServerListChanged;
+        public event EventHandler ServerOptionsChanged;
+        public event CheckSnapshotEvent CheckSnapshot;
+        public event SnapshotInfoNeeded SnapshotInfoNeededEvent;
 
         public AxConnectToDB()
         {
@@ -64,6 +77,8 @@ namespace SelsaRen.Common.UI.Controls
             AddRow(null, null, chkStorePassword, null);
             AddRow(lblDatabase, "&Database:", cmbDatabase, null);
             AddRow(lblBackup, "Backup files:", txtBackupFiles, btnBackupFiles);
+            AddRow(lblSnapshot, "Snapshot:", txtSnapshot, btnSnapshot);
+            AddRow(null, null, lblSnapshotInfo, null);
             Controls.Add(m_layout);
 
             cmbSourceType.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -75,6 +90,8 @@ namespace SelsaRen.Common.UI.Controls
             txtBackupFiles.ReadOnly = true;
             btnBackupFiles.Text = "...";
             btnBackupFiles.Width = 30;
+            btnSnapshot.Text = "...";
+            btnSnapshot.Width = 30;
 
             cmbSourceType.SelectedIndexChanged += delegate
             {
@@ -82,8 +99,10 @@ namespace SelsaRen.Common.UI.Controls
                     SourceType = (DataSourceType)Enum.Parse(typeof(DataSourceType), (string)cmbSourceType.SelectedItem);
                 SetDirty();
             };
-            cmbAuthentication.SelectedIndexChanged += delegate { UpdateState(); SetDirty(); };
-            cmbServer.Validated += delegate { AddKnownServer(cmbServer.Text); SetDirty(); };
+            cmbAuthentication.SelectedIndexChanged += delegate { UpdateState(); SetDirty(); OnServerOptionsChanged(); };
+            cmbServer.Validated += delegate { AddKnownServer(cmbServer.Text); SetDirty(); OnServerOptionsChanged(); };
+            txtSnapshot.TextChanged += delegate { ShowSnapshotInfo(); SetDirty(); };
+            btnSnapshot.Click += delegate { ChooseSnapshot(); };
             cmbServer.TextChanged += delegate { SetDirty(); };
             txtLogin.TextChanged += delegate { SetDirty(); };
             txtPassword.TextChanged += delegate { SetDirty(); };
@@ -243,6 +262,13 @@ namespace SelsaRen.Common.UI.Controls
             }
         }
 
+        [Browsable(false)]
+        public string SnapshotFilename
+        {
+            get { return txtSnapshot.Text; }
+            set { txtSnapshot.Text = value ?? string.Empty; }
+        }
+
         public BackupFileCollection BackupInfo
         {
             get { return m_backupInfo; }
@@ -393,6 +419,13 @@ namespace SelsaRen.Common.UI.Controls
                 if (BackupFiles.Length == 0)
                     problem = "Choose the backup files please.";
             }
+            else if (SourceType == DataSourceType.Snapshot)
+            {
+                if (string.IsNullOrEmpty(SnapshotFilename))
+                    problem = "Choose the snapshot file please.";
+                else if (CheckSnapshot != null && !CheckSnapshot(SnapshotFilename))
+                    problem = "The file " + SnapshotFilename + " is not a snapshot that can be read.";
+            }
             else if (string.IsNullOrEmpty(ServerName))
                 problem = "Choose a server please.";
             else if (!TrustedConnection && string.IsNullOrEmpty(Login))
@@ -442,15 +475,44 @@ namespace SelsaRen.Common.UI.Controls
             }
         }
 
+        private void OnServerOptionsChanged()
+        {
+            if (ServerOptionsChanged != null)
+                ServerOptionsChanged(this, EventArgs.Empty);
+        }
+
+        private void ChooseSnapshot()
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.InitialDirectory = InitialDirectory;
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                    SnapshotFilename = dialog.FileName;
+            }
+        }
+
+        /// <summary>Shows what the snapshot file says about its database, when asked to.</summary>
+        private void ShowSnapshotInfo()
+        {
+            ISnapshotInfo info = null;
+            if (SnapshotInfoNeededEvent != null)
+                SnapshotInfoNeededEvent(SnapshotFilename, out info);
+            lblSnapshotInfo.Text = info == null ? string.Empty
+                : string.Format("{0}.{1}, taken {2}", info.ServerName, info.DatabaseName, info.DateCreated);
+        }
+
         private void UpdateState()
         {
-            bool backup = m_sourceType == DataSourceType.Backup;
+            bool snapshot = m_sourceType == DataSourceType.Snapshot;
+            bool backup = m_sourceType == DataSourceType.Backup || snapshot;
             foreach (Control control in new Control[] { lblServer, cmbServer, lblAuthentication, cmbAuthentication, lblLogin, txtLogin, lblPassword, txtPassword })
                 control.Visible = !backup;
             chkStorePassword.Visible = !backup && m_storePasswordVisible;
             lblSource.Visible = cmbSourceType.Visible = m_isSourceTypeVisible;
             lblDatabase.Visible = cmbDatabase.Visible = !backup && !m_isServerOnly;
-            lblBackup.Visible = txtBackupFiles.Visible = btnBackupFiles.Visible = backup;
+            lblBackup.Visible = txtBackupFiles.Visible = btnBackupFiles.Visible = backup && !snapshot;
+            lblSnapshot.Visible = txtSnapshot.Visible = btnSnapshot.Visible = snapshot;
+            lblSnapshotInfo.Visible = snapshot && IsSnapshotInfoVisible;
             txtLogin.Enabled = txtPassword.Enabled = chkStorePassword.Enabled = !TrustedConnection;
         }
     }
