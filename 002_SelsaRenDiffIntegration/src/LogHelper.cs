@@ -108,7 +108,7 @@ namespace SelsaRen.Diff.Integration
                         if (toIndex < 0)
                             exceptionMessage = exceptionMessage.Substring(0, fromIndex) + @"password=****";
                         else
-                            exceptionMessage = exceptionMessage.Replace(exceptionMessage.Substring(fromIndex, toIndex - fromIndex), @"password=****;initial catalog");
+                            exceptionMessage = exceptionMessage.Replace(exceptionMessage.Substring(fromIndex, toIndex - fromIndex), @"password=****");
                     }
                 }
                 catch { }
@@ -160,7 +160,7 @@ namespace SelsaRen.Diff.Integration
                         if (toIndex < 0)
                             exceptionMessage = exceptionMessage.Substring(0, fromIndex) + @"password=****";
                         else
-                            exceptionMessage = exceptionMessage.Replace(exceptionMessage.Substring(fromIndex, toIndex - fromIndex), @"password=****;initial catalog");
+                            exceptionMessage = exceptionMessage.Replace(exceptionMessage.Substring(fromIndex, toIndex - fromIndex), @"password=****");
                     }
                 }
                 catch { }
@@ -222,7 +222,7 @@ namespace SelsaRen.Diff.Integration
                         if (toIndex < 0)
                             logMsg = logMsg.Substring(0, fromIndex) + @"password=****";
                         else
-                            logMsg = logMsg.Replace(logMsg.Substring(fromIndex, toIndex - fromIndex), @"password=****;initial catalog");
+                            logMsg = logMsg.Replace(logMsg.Substring(fromIndex, toIndex - fromIndex), @"password=****");
                     }
                 }
                 catch { }

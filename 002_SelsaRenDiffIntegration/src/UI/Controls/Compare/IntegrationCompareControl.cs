@@ -5,7 +5,6 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
-using SelsaRen.Backup;
 using SelsaRen.Common;
 using SelsaRen.Common.Db;
 using SelsaRen.Common.Misc;
@@ -16,9 +15,7 @@ using SelsaRen.Diff.Engine;
 using SelsaRen.Diff.Engine.Db;
 using SelsaRen.Diff.Engine.Options;
 using SelsaRen.Diff.UI;
-using SelsaRen.Diff.UI.Common;
 using SelsaRen.Diff.UI.Controls;
-using SelsaRen.Diff.UI.Controls.Compare;
 using Janus.Windows.UI.CommandBars;
 using Janus.Windows.UI.Tab;
 
@@ -204,9 +201,8 @@ namespace SelsaRen.Diff.Integration.UI.Controls.Compare
         
         private void RunDiffApplication()
         {
-        	// CodeBase is a URI, so the directory is cut out of it before the executable path is
-        	// built.
-        	string outputDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+        	// CodeBase is a URI, so its local path gives the directory.
+        	string outputDir = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
         	int fileIndex = outputDir.IndexOf("file:");
         	if (fileIndex >= 0)
         		outputDir = outputDir.Substring(6);
@@ -271,7 +267,7 @@ namespace SelsaRen.Diff.Integration.UI.Controls.Compare
 
                 // If the file or the DefaultOptions element is missing, this throws. The exception
                 // is caught and logged, and the defaults stay as they were.
-                Options.DefaultOptions.OptionsFromXml(root.OuterXml);
+                Options.DefaultOptions.OptionsFromXml(root.InnerXml);
 
             }
             catch (Exception exc)
@@ -289,9 +285,15 @@ namespace SelsaRen.Diff.Integration.UI.Controls.Compare
             {
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
-                doc.Load(OptionsFilePath);
-                XmlElement root = doc.DocumentElement["DefaultOptions"];
-                root.InnerText = Options.DefaultOptions.OptionsToXml();
+                // A missing file or DefaultOptions element is created.
+                if (File.Exists(OptionsFilePath))
+                    doc.Load(OptionsFilePath);
+                else
+                    doc.AppendChild(doc.CreateElement("Options"));
+                XmlElement root = doc.DocumentElement["DefaultOptions"]
+                    ?? (XmlElement)doc.DocumentElement.AppendChild(doc.CreateElement("DefaultOptions"));
+                root.InnerXml = Options.DefaultOptions.OptionsToXml();
+                doc.Save(OptionsFilePath);
             }
             catch (Exception exc)
             {

@@ -10,7 +10,6 @@ using SelsaRen.Common.Db;
 using SelsaRen.Common.Misc;
 using SelsaRen.Common.Scripting;
 using SelsaRen.Common.SourceControl;
-using SelsaRen.Common.SourceControl.UI.Forms;
 using SelsaRen.Common.UI.Controls;
 using SelsaRen.Common.UI.Forms;
 using SelsaRen.Diff.Engine;
@@ -23,8 +22,6 @@ using SelsaRen.Diff.UI;
 using SelsaRen.Diff.UI.Forms;
 using Janus.Windows.EditControls;
 using Janus.Windows.UI;
-using Janus.Windows.UI.Dock;
-using Janus.Windows.UI.StatusBar;
 using Janus.Windows.UI.Tab;
 
 namespace SelsaRen.Diff.Integration.UI.Controls.Compare
@@ -1392,12 +1389,7 @@ namespace SelsaRen.Diff.Integration.UI.Controls.Compare
 
         #region ServerOptionsChanged event
         /// <summary>
-        /// Indicates if the notification event is called.
-        /// </summary>
-        private bool doNotify = false;
-
-        /// <summary>
-        /// doNotify is never set to true in this class, so this handler forwards nothing.
+        /// Forwards the inner control's server changes while the inherited doNotify is set.
         /// </summary>
         private void axConnectToDBCommon_ServerOptionsChanged(object sender, EventArgs e)
         {
