@@ -1,0 +1,242 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using SelsaRen.Common.UI.Controls;
+using SelsaRen.Diff.Engine;
+using SelsaRen.Diff.Engine.Db;
+using SelsaRen.Diff.Example;
+using SelsaRen.Diff.Integration;
+using SelsaRen.Diff.Integration.UI.Controls.Compare;
+using SelsaRen.Stubs.SqlServer;
+using SelsaRen.Tests.Support;
+using Xunit;
+using DiffOptions = SelsaRen.Diff.Engine.Options.Options;
+
+namespace SelsaRen.Tests.Part002
+{
+    [Collection("UI")]
+    public class DiffCompareTests
+    {
+        private static Form Open(params string[] args)
+        {
+            Form form = DiffExample.CreateWindow(args);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        private static IntegrationCompareControl Window(Form form)
+        {
+            return form.Controls.OfType<IntegrationCompareControl>().Single();
+        }
+
+        private static AxConnectTo2DB Pair(Form form)
+        {
+            return Ui.Field<AxConnectTo2DB>(Window(form), "connectTo2DB");
+        }
+
+        private static string WaitForText(string path)
+        {
+            for (int i = 0; i < 200 && (!File.Exists(path) || new FileInfo(path).Length == 0); i++)
+                Thread.Sleep(50);
+            Thread.Sleep(100);
+            return File.Exists(path) ? File.ReadAllText(path) : string.Empty;
+        }
+
+        [Fact]
+        public void ExampleOpensTheCompareWindowWithTheGivenDatabase()
+        {
+            using (new TempHome())
+            using (Form form = Open("127.0.0.1,1433", "Sales", "sa", "StandIn#1"))
+            {
+                AxConnectToDBDiff source = Pair(form).SourceDataSource;
+                Assert.True(source.Visible);
+                Assert.Equal(new[] { "127.0.0.1,1433", "Sales", "sa" }, new[] { source.ServerName, source.DatabaseName, source.Login });
+                Assert.False(source.TrustedConnection);
+                Assert.Equal(DiffDataSourceType.LiveDb, source.DiffSourceType);
+            }
+        }
+
+        [Fact]
+        public void ProSourceTypesAreMarkedAndRefused()
+        {
+            using (new TempHome())
+            using (Form form = Open())
+            {
+                AxConnectToDBDiff side = Pair(form).DestinationDataSource;
+                Janus.Windows.EditControls.UIComboBox types = Ui.Field<Janus.Windows.EditControls.UIComboBox>(side, "cmbSourceType");
+                string[] texts = Enumerable.Range(0, types.Items.Count).Select(i => types.Items[i].Text).ToArray();
+                Assert.Equal(new[] { "Backup (Diff Pro)", "Database", "Script Folder (Diff Pro)", "Snapshot (Diff Pro)", "Source Control (Diff Pro)" }, texts);
+
+                var shown = Ui.CloseDialogs(() => types.SelectedValue = DiffDataSourceType.ScriptFolder);
+                Assert.Equal(new[] { "Script folder datasources are supported only in Diff Pro version" }, shown);
+                Assert.Equal(DiffDataSourceType.LiveDb, side.DiffSourceType);
+            }
+        }
+
+        [Fact]
+        public void CloneCloneBackAndReverse()
+        {
+            using (SqlServerStandIn server = StartServer())
+            using (new TempHome())
+            using (Form form = Open(server.DataSource, "Sales", "sa", "StandIn#1"))
+            {
+                AxConnectTo2DB pair = Pair(form);
+                Window(form).SetDestinationDatabase(DiffSessionEx.Init(server.DataSource, "Inventory", false, "reader", "Reader#1", false));
+
+                Assert.Empty(Ui.CloseDialogs(Ui.Field<Button>(pair, "btnReverse").PerformClick));
+                Assert.Equal("Inventory/reader", Side(pair.SourceDataSource));
+                Assert.Equal("Sales/sa", Side(pair.DestinationDataSource));
+
+                Assert.Empty(Ui.CloseDialogs(Ui.Field<Button>(pair, "btnClone").PerformClick));
+                Assert.Equal("Inventory/reader", Side(pair.DestinationDataSource));
+
+                pair.DestinationDataSource.DatabaseName = "master";
+                Assert.Empty(Ui.CloseDialogs(Ui.Field<Button>(pair, "btnCloneBack").PerformClick));
+                Assert.Equal("master/reader", Side(pair.SourceDataSource));
+                Assert.Equal(server.DataSource, pair.SourceDataSource.ServerName);
+                Assert.Equal("Reader#1", pair.SourceDataSource.Password);
+            }
+        }
+
+        private static SqlServerStandIn StartServer()
+        {
+            return SqlServerStandIn.Start(0, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "catalogue.xml"));
+        }
+
+        private static string Side(AxConnectToDBDiff side)
+        {
+            return side.DatabaseName + "/" + side.Login;
+        }
+
+        [Fact]
+        public void CompareChecksBothConnectionsAndStartsSelsaRenDiffOnTheProject()
+        {
+            string output = Path.GetTempFileName();
+            SqlServerStandIn server = StartServer();
+            Environment.SetEnvironmentVariable("SELSARENDIFF_OUTPUT", output);
+            try
+            {
+                using (new TempHome())
+                using (Form form = Open(server.DataSource, "Sales", "sa", "StandIn#1"))
+                {
+                    Window(form).SetDestinationDatabase(DiffSessionEx.Init(server.DataSource, "Inventory", false, "reader", "Reader#1", false));
+                    Button compare = Ui.Field<Button>(Window(form), "btnCompare");
+                    Assert.Empty(Ui.CloseDialogs(compare.PerformClick));
+
+                    string text = WaitForText(output);
+                    Assert.Contains("switches: /gui_no_compwizard /tempproj /logging", text);
+                    Assert.Contains("Source: LiveDb " + server.DataSource + ", database Sales, login sa", text);
+                    Assert.Contains("Destination: LiveDb " + server.DataSource + ", database Inventory, login reader", text);
+                    Assert.Contains("Options Comparison: IgnoreWhiteSpace=true", text);
+
+                    File.WriteAllText(output, string.Empty);
+                    Pair(form).DestinationDataSource.Password = "wrong";
+                    var shown = Ui.CloseDialogs(compare.PerformClick);
+                    Assert.StartsWith("Connection to destination datasource failed.", Assert.Single(shown));
+                    Thread.Sleep(500);
+                    Assert.Equal(string.Empty, File.ReadAllText(output));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("SELSARENDIFF_OUTPUT", null);
+                server.Stop();
+                File.Delete(output);
+            }
+        }
+
+        [Fact]
+        public void MyDefaultsComeBackInANewWindow()
+        {
+            using (new TempHome())
+            {
+                using (Form form = Open())
+                {
+                    IntegrationCompareControl window = Window(form);
+                    AxBooleanOption ignoreComments = IgnoreComments(window);
+                    ignoreComments.Checked = true;
+                    TabControl tabs = Ui.Field<TabControl>(window, "tabCompare");
+                    tabs.SelectedTab = tabs.TabPages[1];
+                    Application.DoEvents();
+                    Ui.Field<Button>(window, "btnMyDefaults").PerformClick();
+                    Ui.Field<Janus.Windows.UI.CommandBars.UICommandManager>(window, "uiCommandManager1").OnCommandClick("SelsaRenDefaults");
+                    Assert.False(ignoreComments.Checked);
+                }
+                DiffOptions.DefaultOptions.OptionsFromXml(new DiffOptions().OptionsToXml());
+                using (Form form = Open())
+                {
+                    IntegrationCompareControl window = Window(form);
+                    Assert.False(IgnoreComments(window).Checked);
+                    Ui.Field<Janus.Windows.UI.CommandBars.UICommandManager>(window, "uiCommandManager1").OnCommandClick("MyDefaults");
+                    Assert.True(IgnoreComments(window).Checked);
+                }
+                DiffOptions.DefaultOptions.OptionsFromXml(new DiffOptions().OptionsToXml());
+            }
+        }
+
+        private static AxBooleanOption IgnoreComments(IntegrationCompareControl window)
+        {
+            Control options = Ui.Field<Control>(window, "projectOptions");
+            return options.Controls.OfType<AxGroup>().SelectMany(g => g.Options).OfType<AxBooleanOption>().Single(o => o.Property == "IgnoreComments");
+        }
+
+        /// <summary>
+        /// ProductHelp opens a topic with the shell; Mono runs a topic file that is executable, so
+        /// each topic here is a script that records its name.
+        /// </summary>
+        [Fact]
+        public void F1OpensTheTopicsOfWindowPairAndSourceType()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "help-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string record = Path.Combine(folder, "opened.txt");
+            foreach (string topic in new[] { "Choosing_Databases.htm", "Set_up_Data_Sources.htm" })
+            {
+                File.WriteAllText(Path.Combine(folder, topic), "#!/bin/sh\nbasename \"$0\" >> '" + record + "'\n");
+                Process.Start("chmod", "+x " + Path.Combine(folder, topic)).WaitForExit();
+            }
+            SelsaRen.Common.Misc.ProductHelp.SetHtmlHelpPath(folder + "/index.htm");
+            try
+            {
+                using (new TempHome())
+                using (Form form = Open())
+                {
+                    AxConnectTo2DB pair = Pair(form);
+                    int asked = 0;
+                    foreach (Control control in new Control[] { Window(form), pair, pair.DestinationDataSource })
+                    {
+                        Ui.Call(control, "OnHelpRequested", new HelpEventArgs(System.Drawing.Point.Empty));
+                        asked++;
+                        for (int i = 0; i < 100 && (!File.Exists(record) || File.ReadAllLines(record).Length < asked); i++)
+                            Thread.Sleep(50);
+                    }
+                    Assert.Equal(new[] { "Choosing_Databases.htm", "Set_up_Data_Sources.htm", "Choosing_Databases.htm" }, File.ReadAllLines(record));
+                }
+            }
+            finally
+            {
+                SelsaRen.Common.Misc.ProductHelp.SetHtmlHelpPath("http://www.selsaren.example/help/index.htm");
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void LogHelperMasksThePasswordAndActivationIsUnactivated()
+        {
+            using (new TempHome())
+            {
+                LogHelper.LogException(new Exception("Login failed: data source=srv;password=Secret#1;initial catalog=Sales"));
+                string log = File.ReadAllText(SelsaRen.Common.Logging.Logger.LogFilePath);
+                Assert.Contains("data source=srv;password=****;initial catalog=Sales", log);
+                Assert.DoesNotContain("Secret#1", log);
+
+                Assert.Same(Core.DiffActivationManager, LogHelper.GetActivationManagerInstance());
+                Assert.False(LogHelper.GetActivationManagerInstance().IsActivated);
+            }
+        }
+    }
+}
