@@ -38,9 +38,13 @@ namespace SelsaRen.Common.Misc
             Open(OnlineSupportUrl);
         }
 
+        /// <summary>Opens the page in the browser: by the shell on Windows, by xdg-open elsewhere.</summary>
         private static void Open(string url)
         {
-            Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start(new ProcessStartInfo("xdg-open", url) { UseShellExecute = false });
+            else
+                Process.Start(url);
         }
     }
 }

@@ -45,11 +45,6 @@ namespace SelsaRen.Common.UI.Controls
             Height = m_header.Height + 8;
         }
 
-        public IList<AxOption> Options
-        {
-            get { return m_options; }
-        }
-
         public void Add(AxOption option)
         {
             m_options.Add(option);
@@ -132,17 +127,6 @@ namespace SelsaRen.Common.UI.Controls
             : this(text, property, section, defaultValue, description, helpLink, false)
         {
             m_changed = changed;
-        }
-
-        public string Property
-        {
-            get { return m_property; }
-        }
-
-        public bool Checked
-        {
-            get { return m_check.Checked; }
-            set { m_check.Checked = value; }
         }
 
         public override void LoadOptions()
