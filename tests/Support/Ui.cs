@@ -87,3 +87,38 @@ namespace SelsaRen.Tests.Support
         }
     }
 }
+
+namespace SelsaRen.Tests.Support
+{
+    /// <summary>Puts an xdg-open first on PATH that records the pages it is asked to open.</summary>
+    internal sealed class FakeBrowser : IDisposable
+    {
+        private readonly string m_oldPath = Environment.GetEnvironmentVariable("PATH");
+        private readonly string m_folder = Path.Combine(Path.GetTempPath(), "selsaren-browser-" + Guid.NewGuid().ToString("N"));
+        private readonly string m_log;
+
+        public FakeBrowser()
+        {
+            Directory.CreateDirectory(m_folder);
+            m_log = Path.Combine(m_folder, "opened.txt");
+            string script = Path.Combine(m_folder, "xdg-open");
+            File.WriteAllText(script, "#!/bin/sh\necho \"$1\" >> '" + m_log + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", m_folder + ":" + m_oldPath);
+        }
+
+        /// <summary>The pages opened so far, waiting up to five seconds for the first.</summary>
+        public string[] Opened(int count)
+        {
+            for (int i = 0; i < 100 && (!File.Exists(m_log) || File.ReadAllLines(m_log).Length < count); i++)
+                System.Threading.Thread.Sleep(50);
+            return File.Exists(m_log) ? File.ReadAllLines(m_log) : new string[0];
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("PATH", m_oldPath);
+            try { Directory.Delete(m_folder, true); } catch (IOException) { }
+        }
+    }
+}

@@ -40,7 +40,7 @@ namespace SelsaRen.DataDiff.Engine
                     read = (Options)s_serializer.Deserialize(reader);
                 foreach (PropertyInfo section in typeof(Options).GetProperties())
                 {
-                    if (!section.CanWrite)
+                    if (section.IsDefined(typeof(XmlIgnoreAttribute), false))
                         continue;
                     object target = section.GetValue(this, null);
                     object source = section.GetValue(read, null);

@@ -324,7 +324,7 @@ namespace SelsaRen.Common.UI.Controls
         {
             m_dbInfo = dbInfo;
             if (dbInfo != null)
-                Clone(dbInfo, false);
+                Clone(dbInfo, true);
             if (doPopulate && dbInfoIsCorrect && AutoRefreshDatabases)
                 RefreshDatabases();
         }
@@ -332,7 +332,7 @@ namespace SelsaRen.Common.UI.Controls
         /// <summary>Shows the settings of a session; they reach the bound settings on SaveOptions.</summary>
         public void LoadOptions(CurrentSession session, bool dbInfoIsCorrect)
         {
-            Clone(session, false);
+            Clone(session, true);
         }
 
         /// <summary>Writes the shown settings into the settings given to LoadOptions.</summary>
@@ -359,8 +359,8 @@ namespace SelsaRen.Common.UI.Controls
             }
         }
 
-        /// <summary>Shows the settings of another data source; the source type is kept when asked.</summary>
-        public void Clone(IDatabaseInfo info, bool doNotModifySourceType)
+        /// <summary>Shows the settings of another data source, with its source type and backup files when asked.</summary>
+        public void Clone(IDatabaseInfo info, bool withSourceType)
         {
             ServerName = info.ServerName;
             TrustedConnection = info.TrustedConnection;
@@ -369,10 +369,10 @@ namespace SelsaRen.Common.UI.Controls
             StoreEncryptedPassword = info.StoreEncryptedPassword;
             DatabaseName = info.DatabaseName;
             Pooling = info.Pooling;
-            if (!doNotModifySourceType)
-                SourceType = info.SourceType;
             IBackupDatasource backup = info as IBackupDatasource;
-            if (backup != null)
+            if (withSourceType)
+                SourceType = info.SourceType;
+            if (withSourceType && backup != null)
             {
                 BackupFiles = backup.BackupFiles ?? new string[0];
                 InitialDirectory = backup.InitialDirectory;
@@ -381,7 +381,7 @@ namespace SelsaRen.Common.UI.Controls
 
         public void Clone(IDatabaseInfo info)
         {
-            Clone(info, false);
+            Clone(info, true);
         }
 
         /// <summary>Checks that the settings are complete; warns unless silent.</summary>
