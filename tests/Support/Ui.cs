@@ -122,3 +122,25 @@ namespace SelsaRen.Tests.Support
         }
     }
 }
+
+namespace SelsaRen.Tests.Support
+{
+    /// <summary>The SQL Server stand-in on a free loopback port, with the sample catalogue.</summary>
+    internal static class Sql
+    {
+        public static SelsaRen.Stubs.SqlServer.SqlServerStandIn Start()
+        {
+            string catalogue = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "catalogue.xml");
+            return SelsaRen.Stubs.SqlServer.SqlServerStandIn.Start(0, catalogue);
+        }
+
+        public static void Login(SelsaRen.Common.UI.Controls.AxConnectToDB side, string server, string login, string password, string database)
+        {
+            side.ServerName = server;
+            side.TrustedConnection = false;
+            side.Login = login;
+            side.Password = password;
+            side.DatabaseName = database;
+        }
+    }
+}
