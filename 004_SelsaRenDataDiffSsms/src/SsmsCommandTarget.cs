@@ -364,10 +364,8 @@ namespace SelsaRen.DataDiff.Ssms {
         /// </summary>
         private void RunDataDiffApplication()
         {
-            var assemblyPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            var assemblyPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             var index = assemblyPath.IndexOf("file:");
-            // Only the presence of "file:" is checked; the cut is always the first 6 characters,
-            // whatever the index is.
             if (index >= 0) assemblyPath = assemblyPath.Substring(6);
             var filePath = Path.Combine(assemblyPath, "SelsaRenDataDiff.exe");
             if (!File.Exists(filePath))
@@ -796,7 +794,7 @@ namespace SelsaRen.DataDiff.Ssms {
         {
             // A null username means integrated security, so SQL credentials are passed only when a
             // login name exists.
-            SelsaRen.Common.Db.CurrentSession tempDatabase = new Common.Db.CurrentSession(nodeParser.Server, nodeParser.Database,
+            SelsaRen.Common.Db.CurrentSession tempDatabase = new global::SelsaRen.Common.Db.CurrentSession(nodeParser.Server, nodeParser.Database,
                                        nodeParser.Username == null, nodeParser.Username, nodeParser.Password, nodeParser.StoreEncyptedPassword);
             return tempDatabase;
         }

@@ -284,4 +284,120 @@ namespace SelsaRen.DataDiff.Ssms.SsmsLibrary
             }
         }
     }
+
+    /// <summary>
+    /// The add-in's side of Object Explorer: the context menu of database nodes (described by
+    /// SsmsMenuDescription), the selected node, and the compare tool window.
+    /// </summary>
+    public static class SsmsManager
+    {
+        /// <summary>Node type path of database nodes.</summary>
+        public const string DatabaseNodeType = "Server/Database";
+
+        private const string CompareWindowGuid = "{6B3F1D52-7A1E-4C8B-9D1E-2F0A5C3B8E41}";
+
+        private static Window compareWindow;
+        private static IntegrationCompareControl compareControl;
+
+        /// <summary>The context menus put on Object Explorer nodes.</summary>
+        public static readonly List<SsmsMenuDescription> Menus = new List<SsmsMenuDescription>
+        {
+            new SsmsMenuDescription
+            {
+                Name = "SelsaRenDataDiff",
+                Text = "SelsaRen Data Diff",
+                Image = Images.Instance[Png16.StockCompareTwoFiles],
+                BreakBefore = true,
+                NodeType = DatabaseNodeType,
+                MenuItemDescriptions = new List<SsmsMenuItemDescription>
+                {
+                    new SsmsMenuItemDescription { Name = "Compare", Text = "Compare" },
+                    new SsmsMenuItemDescription { Name = "SetAsSource", Text = "Set As Source Database" },
+                    new SsmsMenuItemDescription { Name = "SetAsDestination", Text = "Set As Destination Database" }
+                }
+            }
+        };
+
+        /// <summary>Raised when the selection of Object Explorer changes; the sender is the node information.</summary>
+        public static event System.EventHandler<SsmsNodeSelectedEventArgs> OnNodeSelected;
+
+        /// <summary>Raised when one of the context menu items is clicked; the sender is the SsmsMenuItem.</summary>
+        public static event System.EventHandler<SsmsMenuClickEventArgs> OnMenuItemClicked;
+
+        /// <summary>The node information (INodeContext) of the selected node.</summary>
+        public static object CurrentNodeInfo { get; private set; }
+
+        internal static void SelectNode(object nodeInformation)
+        {
+            CurrentNodeInfo = nodeInformation;
+            if (OnNodeSelected != null)
+                OnNodeSelected(nodeInformation, new SsmsNodeSelectedEventArgs(nodeInformation));
+        }
+
+        /// <summary>Puts the menus on every node of the tree whose type they are for.</summary>
+        internal static void AddContextMenus(TreeView tree)
+        {
+            AddContextMenus(tree.Nodes);
+        }
+
+        private static void AddContextMenus(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                INodeContext info = node.Tag as INodeContext;
+                foreach (SsmsMenuDescription menu in Menus)
+                {
+                    if (info != null && info.UrnPath == menu.NodeType)
+                        AddContextMenu(node, menu);
+                }
+                AddContextMenus(node.Nodes);
+            }
+        }
+
+        private static void AddContextMenu(TreeNode node, SsmsMenuDescription menu)
+        {
+            if (node.ContextMenuStrip == null)
+                node.ContextMenuStrip = new ContextMenuStrip();
+            ToolStripItemCollection items = node.ContextMenuStrip.Items;
+            if (menu.BreakBefore && items.Count > 0)
+                items.Add(new ToolStripSeparator());
+            ToolStripMenuItem popup = new ToolStripMenuItem(menu.Text, menu.Image) { Name = menu.Name, ShortcutKeyDisplayString = menu.Shortcut };
+            foreach (SsmsMenuItemDescription description in menu.MenuItemDescriptions)
+            {
+                if (description.BreakBefore)
+                    popup.DropDownItems.Add(new ToolStripSeparator());
+                SsmsMenuItem item = new SsmsMenuItem(description.Name, description.Text, menu.NodeType);
+                ToolStripMenuItem menuItem = new ToolStripMenuItem(description.Text, description.Image) { Name = description.Name, ShortcutKeyDisplayString = description.Shortcut };
+                menuItem.Click += delegate { MenuItemClicked(node, item); };
+                popup.DropDownItems.Add(menuItem);
+            }
+            items.Add(popup);
+        }
+
+        private static void MenuItemClicked(TreeNode node, SsmsMenuItem item)
+        {
+            // A right-click selects the node, so the command works on the node it was opened on.
+            node.TreeView.SelectedNode = node;
+            CurrentNodeInfo = node.Tag;
+            if (OnMenuItemClicked != null)
+                OnMenuItemClicked(item, new SsmsMenuClickEventArgs(item, new SsmsNodeContext((INodeContext)node.Tag)));
+        }
+
+        /// <summary>Shows the compare tool window, created on first use, and returns its compare control.</summary>
+        public static IntegrationCompareControl CreateCompareWindow(DTE2 dte, AddIn addIn)
+        {
+            if (compareWindow != null && compareWindow.Visible)
+            {
+                compareWindow.Activate();
+                return compareControl;
+            }
+            Windows2 windows = (Windows2)dte.Windows;
+            object control = null;
+            compareWindow = windows.CreateToolWindow2(addIn, typeof(IntegrationCompareControl).Assembly.Location,
+                typeof(IntegrationCompareControl).FullName, "SelsaRen Data Diff", CompareWindowGuid, ref control);
+            compareWindow.Visible = true;
+            compareControl = (IntegrationCompareControl)control;
+            return compareControl;
+        }
+    }
 }
