@@ -129,6 +129,16 @@ namespace SelsaRen.Tests.Part004
         }
 
         [Fact]
+        public void F2_ExceptionReportHoldsTheCollationOfTheSelectedNodesConnection()
+        {
+            host.Run(() => host.Window.ObjectExplorerTree.SelectedNode = host.Window.ObjectExplorerTree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Sales"));
+            string report = Assert.Single(host.CloseDialogs(() => Utils.DisplayExceptionReporter(new InvalidOperationException("Command failed"))));
+            Assert.Contains("Command failed", report);
+            Assert.Contains("Server collation: SQL_Latin1_General_CP1_CI_AS", report);
+            Assert.Contains("Reported Exception;: Command failed", File.ReadAllText(SelsaRen.Common.Logging.Logger.LogFilePath));
+        }
+
+        [Fact]
         public void G_ClosingTheHostUnloadsTheAddInAndRemovesItsCommands()
         {
             int[] left = host.Run(() =>
