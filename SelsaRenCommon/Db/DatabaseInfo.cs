@@ -92,17 +92,23 @@ namespace SelsaRen.Common.Db
         /// <summary>Copies the connection settings of another data source.</summary>
         public void Clone(IDatabaseInfo info)
         {
-            ServerName = info.ServerName;
-            DatabaseName = info.DatabaseName;
-            Login = info.Login;
-            Password = info.Password;
-            TrustedConnection = info.TrustedConnection;
-            StoreEncryptedPassword = info.StoreEncryptedPassword;
-            Timeout = info.Timeout;
-            Pooling = info.Pooling;
-            Encrypt = info.Encrypt;
-            ExecutionTimeout = info.ExecutionTimeout;
-            SourceType = info.SourceType;
+            Copy(info, this);
+        }
+
+        /// <summary>Copies the connection settings of one data source to another.</summary>
+        public static void Copy(IDatabaseInfo source, IDatabaseInfo target)
+        {
+            target.ServerName = source.ServerName;
+            target.DatabaseName = source.DatabaseName;
+            target.Login = source.Login;
+            target.Password = source.Password;
+            target.TrustedConnection = source.TrustedConnection;
+            target.StoreEncryptedPassword = source.StoreEncryptedPassword;
+            target.Timeout = source.Timeout;
+            target.Pooling = source.Pooling;
+            target.Encrypt = source.Encrypt;
+            target.ExecutionTimeout = source.ExecutionTimeout;
+            target.SourceType = source.SourceType;
         }
     }
 }

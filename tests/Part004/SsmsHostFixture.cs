@@ -58,30 +58,7 @@ namespace SelsaRen.Tests.Part004
         /// <summary>Runs the action on the UI thread; every dialog it opens is closed and its texts returned.</summary>
         public List<string> CloseDialogs(Action action)
         {
-            return Run(() =>
-            {
-                List<string> texts = new List<string>();
-                Form[] before = Application.OpenForms.Cast<Form>().ToArray();
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += delegate
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && f.Modal).ToArray())
-                    {
-                        FieldInfo field = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        texts.Add(form.Text + " " + (field == null ? AllText(form) : field.GetValue(form)));
-                        form.Close();
-                    }
-                };
-                timer.Start();
-                try { action(); }
-                finally { timer.Dispose(); }
-                return texts;
-            });
-        }
-
-        private static string AllText(Control control)
-        {
-            return string.Join(" ", control.Controls.Cast<Control>().Select(c => c.Text + " " + AllText(c)));
+            return Run(() => Support.Ui.CloseDialogs(action));
         }
 
         public void Dispose()

@@ -40,8 +40,12 @@ namespace SelsaRen.Tests.Support
         private static string DialogText(Form form)
         {
             FieldInfo field = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-            string text = field == null ? null : field.GetValue(form) as string;
-            return text ?? string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text));
+            return form.Text + " " + (field == null ? AllText(form) : field.GetValue(form));
+        }
+
+        private static string AllText(Control control)
+        {
+            return string.Join(" ", control.Controls.Cast<Control>().Select(c => c.Text + " " + AllText(c)));
         }
 
         public static T Field<T>(object owner, string name)

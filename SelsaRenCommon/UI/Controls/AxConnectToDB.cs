@@ -340,17 +340,7 @@ namespace SelsaRen.Common.UI.Controls
         {
             if (m_dbInfo == null)
                 return;
-            m_dbInfo.ServerName = ServerName;
-            m_dbInfo.DatabaseName = DatabaseName;
-            m_dbInfo.TrustedConnection = TrustedConnection;
-            m_dbInfo.Login = Login;
-            m_dbInfo.Password = Password;
-            m_dbInfo.StoreEncryptedPassword = StoreEncryptedPassword;
-            m_dbInfo.Timeout = Timeout;
-            m_dbInfo.Pooling = Pooling;
-            m_dbInfo.Encrypt = Encrypt;
-            m_dbInfo.ExecutionTimeout = ExecutionTimeout;
-            m_dbInfo.SourceType = SourceType;
+            CurrentSession.Copy(this, m_dbInfo);
             IBackupDatasource backup = m_dbInfo as IBackupDatasource;
             if (backup != null)
             {
