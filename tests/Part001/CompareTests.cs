@@ -49,17 +49,20 @@ namespace SelsaRen.Tests.Part001
         }
 
         [Fact]
-        public void CompareWithAnUnreachableSideWarnsAndStartsNothing()
+        public void CompareWithAnIncompleteOrUnreachableSideWarnsAndStartsNothing()
         {
             using (new TempHome())
             using (SqlServerStandIn server = Sql.Start())
             using (Form form = Ui.Host(new IntegrationCompareControl()))
             {
                 IntegrationCompareControl control = Window(form, server, "wrong");
+                AxConnectTo2Db pair = Ui.Field<AxConnectTo2Db>(control, "connectTo2DB");
+                pair.SourceDataSource.DatabaseName = "";
+                Button compare = Ui.Field<Button>(control, "btnCompare");
 
-                var dialogs = Ui.CloseDialogs(() => Ui.Field<Button>(control, "btnCompare").PerformClick());
-
-                Assert.Contains("Login failed for user 'sa'", Assert.Single(dialogs));
+                Assert.Contains("Choose database please.", Assert.Single(Ui.CloseDialogs(() => compare.PerformClick())));
+                pair.SourceDataSource.DatabaseName = "Sales";
+                Assert.Contains("Login failed for user 'sa'", Assert.Single(Ui.CloseDialogs(() => compare.PerformClick())));
                 Assert.Empty(Directory.GetFiles(Commons.TemporaryPath).Where(f => !f.EndsWith(".xml")));
             }
         }
