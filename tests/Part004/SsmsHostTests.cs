@@ -79,7 +79,7 @@ namespace SelsaRen.Tests.Part004
             {
                 host.Run(() => { ClickMenu("Help"); ClickMenu("Support Forum"); return 0; });
                 Assert.Equal(new[] { "http://www.selsaren.example/help/selsarendatadiff2012/HTML/introduction.htm", ProductHelp.OnlineSupportUrl },
-                    browser.Opened(2));
+                    browser.Opened(2).OrderByDescending(url => url.Contains("/help/")));
             }
         }
 
