@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -72,7 +71,7 @@ namespace SelsaRen.Tests.Part002
                 Assert.Equal(new[] { "Backup (Diff Pro)", "Database", "Script Folder (Diff Pro)", "Snapshot (Diff Pro)", "Source Control (Diff Pro)" }, texts);
 
                 var shown = Ui.CloseDialogs(() => types.SelectedValue = DiffDataSourceType.ScriptFolder);
-                Assert.Equal(new[] { "Script folder datasources are supported only in Diff Pro version" }, shown);
+                Assert.EndsWith(" Script folder datasources are supported only in Diff Pro version", Assert.Single(shown));
                 Assert.Equal(DiffDataSourceType.LiveDb, side.DiffSourceType);
             }
         }
@@ -80,7 +79,7 @@ namespace SelsaRen.Tests.Part002
         [Fact]
         public void CloneCloneBackAndReverse()
         {
-            using (SqlServerStandIn server = StartServer())
+            using (SqlServerStandIn server = Sql.Start())
             using (new TempHome())
             using (Form form = Open(server.DataSource, "Sales", "sa", "StandIn#1"))
             {
@@ -102,10 +101,6 @@ namespace SelsaRen.Tests.Part002
             }
         }
 
-        private static SqlServerStandIn StartServer()
-        {
-            return SqlServerStandIn.Start(0, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "catalogue.xml"));
-        }
 
         private static string Side(AxConnectToDBDiff side)
         {
@@ -116,7 +111,7 @@ namespace SelsaRen.Tests.Part002
         public void CompareChecksBothConnectionsAndStartsSelsaRenDiffOnTheProject()
         {
             string output = Path.GetTempFileName();
-            SqlServerStandIn server = StartServer();
+            SqlServerStandIn server = Sql.Start();
             Environment.SetEnvironmentVariable("SELSARENDIFF_OUTPUT", output);
             try
             {
@@ -136,7 +131,7 @@ namespace SelsaRen.Tests.Part002
                     File.WriteAllText(output, string.Empty);
                     Pair(form).DestinationDataSource.Password = "wrong";
                     var shown = Ui.CloseDialogs(compare.PerformClick);
-                    Assert.StartsWith("Connection to destination datasource failed.", Assert.Single(shown));
+                    Assert.Contains(" Connection to destination datasource failed.", Assert.Single(shown));
                     Thread.Sleep(500);
                     Assert.Equal(string.Empty, File.ReadAllText(output));
                 }
@@ -157,7 +152,7 @@ namespace SelsaRen.Tests.Part002
                 using (Form form = Open())
                 {
                     IntegrationCompareControl window = Window(form);
-                    AxBooleanOption ignoreComments = IgnoreComments(window);
+                    CheckBox ignoreComments = IgnoreComments(window);
                     ignoreComments.Checked = true;
                     TabControl tabs = Ui.Field<TabControl>(window, "tabCompare");
                     tabs.SelectedTab = tabs.TabPages[1];
@@ -178,49 +173,28 @@ namespace SelsaRen.Tests.Part002
             }
         }
 
-        private static AxBooleanOption IgnoreComments(IntegrationCompareControl window)
+        private static CheckBox IgnoreComments(IntegrationCompareControl window)
         {
             Control options = Ui.Field<Control>(window, "projectOptions");
-            return options.Controls.OfType<AxGroup>().SelectMany(g => g.Options).OfType<AxBooleanOption>().Single(o => o.Property == "IgnoreComments");
+            return options.Controls.OfType<AxGroup>().SelectMany(g => g.Controls.OfType<AxOption>())
+                .SelectMany(o => o.Controls.OfType<CheckBox>()).Single(c => c.Text == "Ignore comments");
         }
 
-        /// <summary>
-        /// ProductHelp opens a topic with the shell; Mono runs a topic file that is executable, so
-        /// each topic here is a script that records its name.
-        /// </summary>
         [Fact]
         public void F1OpensTheTopicsOfWindowPairAndSourceType()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "help-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            string record = Path.Combine(folder, "opened.txt");
-            foreach (string topic in new[] { "Choosing_Databases.htm", "Set_up_Data_Sources.htm" })
+            using (FakeBrowser browser = new FakeBrowser())
+            using (new TempHome())
+            using (Form form = Open())
             {
-                File.WriteAllText(Path.Combine(folder, topic), "#!/bin/sh\nbasename \"$0\" >> '" + record + "'\n");
-                Process.Start("chmod", "+x " + Path.Combine(folder, topic)).WaitForExit();
-            }
-            SelsaRen.Common.Misc.ProductHelp.SetHtmlHelpPath(folder + "/index.htm");
-            try
-            {
-                using (new TempHome())
-                using (Form form = Open())
+                AxConnectTo2DB pair = Pair(form);
+                Control[] asked = { Window(form), pair, pair.DestinationDataSource };
+                for (int i = 0; i < asked.Length; i++)
                 {
-                    AxConnectTo2DB pair = Pair(form);
-                    int asked = 0;
-                    foreach (Control control in new Control[] { Window(form), pair, pair.DestinationDataSource })
-                    {
-                        Ui.Call(control, "OnHelpRequested", new HelpEventArgs(System.Drawing.Point.Empty));
-                        asked++;
-                        for (int i = 0; i < 100 && (!File.Exists(record) || File.ReadAllLines(record).Length < asked); i++)
-                            Thread.Sleep(50);
-                    }
-                    Assert.Equal(new[] { "Choosing_Databases.htm", "Set_up_Data_Sources.htm", "Choosing_Databases.htm" }, File.ReadAllLines(record));
+                    Ui.Call(asked[i], "OnHelpRequested", new HelpEventArgs(System.Drawing.Point.Empty));
+                    browser.Opened(i + 1);
                 }
-            }
-            finally
-            {
-                SelsaRen.Common.Misc.ProductHelp.SetHtmlHelpPath("http://www.selsaren.example/help/index.htm");
-                Directory.Delete(folder, true);
+                Assert.Equal(new[] { "Choosing_Databases.htm", "Set_up_Data_Sources.htm", "Choosing_Databases.htm" }, browser.Opened(3).Select(Path.GetFileName));
             }
         }
 

@@ -40,8 +40,12 @@ namespace SelsaRen.Tests.Support
         private static string DialogText(Form form)
         {
             FieldInfo field = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-            string text = field == null ? null : field.GetValue(form) as string;
-            return text ?? string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text));
+            return form.Text + " " + (field == null ? AllText(form) : field.GetValue(form));
+        }
+
+        private static string AllText(Control control)
+        {
+            return string.Join(" ", control.Controls.Cast<Control>().Select(c => c.Text + " " + AllText(c)));
         }
 
         public static T Field<T>(object owner, string name)
@@ -84,6 +88,63 @@ namespace SelsaRen.Tests.Support
         {
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", m_old);
             try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+    }
+}
+
+namespace SelsaRen.Tests.Support
+{
+    /// <summary>Puts an xdg-open first on PATH that records the pages it is asked to open.</summary>
+    internal sealed class FakeBrowser : IDisposable
+    {
+        private readonly string m_oldPath = Environment.GetEnvironmentVariable("PATH");
+        private readonly string m_folder = Path.Combine(Path.GetTempPath(), "selsaren-browser-" + Guid.NewGuid().ToString("N"));
+        private readonly string m_log;
+
+        public FakeBrowser()
+        {
+            Directory.CreateDirectory(m_folder);
+            m_log = Path.Combine(m_folder, "opened.txt");
+            string script = Path.Combine(m_folder, "xdg-open");
+            File.WriteAllText(script, "#!/bin/sh\necho \"$1\" >> '" + m_log + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + script).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", m_folder + ":" + m_oldPath);
+        }
+
+        /// <summary>The pages opened so far, waiting up to five seconds for the first.</summary>
+        public string[] Opened(int count)
+        {
+            for (int i = 0; i < 100 && (!File.Exists(m_log) || File.ReadAllLines(m_log).Length < count); i++)
+                System.Threading.Thread.Sleep(50);
+            return File.Exists(m_log) ? File.ReadAllLines(m_log) : new string[0];
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("PATH", m_oldPath);
+            try { Directory.Delete(m_folder, true); } catch (IOException) { }
+        }
+    }
+}
+
+namespace SelsaRen.Tests.Support
+{
+    /// <summary>The SQL Server stand-in on a free loopback port, with the sample catalogue.</summary>
+    internal static class Sql
+    {
+        public static SelsaRen.Stubs.SqlServer.SqlServerStandIn Start()
+        {
+            string catalogue = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "catalogue.xml");
+            return SelsaRen.Stubs.SqlServer.SqlServerStandIn.Start(0, catalogue);
+        }
+
+        public static void Login(SelsaRen.Common.UI.Controls.AxConnectToDB side, string server, string login, string password, string database)
+        {
+            side.ServerName = server;
+            side.TrustedConnection = false;
+            side.Login = login;
+            side.Password = password;
+            side.DatabaseName = database;
         }
     }
 }

@@ -350,7 +350,7 @@ namespace SelsaRen.Common.UI.Controls
         {
             m_dbInfo = dbInfo;
             if (dbInfo != null)
-                Clone(dbInfo, false);
+                Clone(dbInfo, true);
             if (doPopulate && dbInfoIsCorrect && AutoRefreshDatabases)
                 RefreshDatabases();
         }
@@ -358,7 +358,7 @@ namespace SelsaRen.Common.UI.Controls
         /// <summary>Shows the settings of a session; they reach the bound settings on SaveOptions.</summary>
         public void LoadOptions(CurrentSession session, bool dbInfoIsCorrect)
         {
-            Clone(session, false);
+            Clone(session, true);
         }
 
         /// <summary>Writes the shown settings into the settings given to LoadOptions.</summary>
@@ -366,17 +366,7 @@ namespace SelsaRen.Common.UI.Controls
         {
             if (m_dbInfo == null)
                 return;
-            m_dbInfo.ServerName = ServerName;
-            m_dbInfo.DatabaseName = DatabaseName;
-            m_dbInfo.TrustedConnection = TrustedConnection;
-            m_dbInfo.Login = Login;
-            m_dbInfo.Password = Password;
-            m_dbInfo.StoreEncryptedPassword = StoreEncryptedPassword;
-            m_dbInfo.Timeout = Timeout;
-            m_dbInfo.Pooling = Pooling;
-            m_dbInfo.Encrypt = Encrypt;
-            m_dbInfo.ExecutionTimeout = ExecutionTimeout;
-            m_dbInfo.SourceType = SourceType;
+            CurrentSession.Copy(this, m_dbInfo);
             IBackupDatasource backup = m_dbInfo as IBackupDatasource;
             if (backup != null)
             {
@@ -385,8 +375,8 @@ namespace SelsaRen.Common.UI.Controls
             }
         }
 
-        /// <summary>Shows the settings of another data source; the source type is kept when asked.</summary>
-        public void Clone(IDatabaseInfo info, bool doNotModifySourceType)
+        /// <summary>Shows the settings of another data source, with its source type and backup files when asked.</summary>
+        public void Clone(IDatabaseInfo info, bool withSourceType)
         {
             ServerName = info.ServerName;
             TrustedConnection = info.TrustedConnection;
@@ -395,10 +385,10 @@ namespace SelsaRen.Common.UI.Controls
             StoreEncryptedPassword = info.StoreEncryptedPassword;
             DatabaseName = info.DatabaseName;
             Pooling = info.Pooling;
-            if (!doNotModifySourceType)
-                SourceType = info.SourceType;
             IBackupDatasource backup = info as IBackupDatasource;
-            if (backup != null)
+            if (withSourceType)
+                SourceType = info.SourceType;
+            if (withSourceType && backup != null)
             {
                 BackupFiles = backup.BackupFiles ?? new string[0];
                 InitialDirectory = backup.InitialDirectory;
@@ -407,7 +397,7 @@ namespace SelsaRen.Common.UI.Controls
 
         public void Clone(IDatabaseInfo info)
         {
-            Clone(info, false);
+            Clone(info, true);
         }
 
         /// <summary>Checks that the settings are complete; warns unless silent.</summary>
