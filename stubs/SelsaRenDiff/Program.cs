@@ -1,7 +1,6 @@
 // Stand-in for SelsaRenDiff.exe, the schema compare application, which is not in the repository.
 // Started as `SelsaRenDiff.exe "<project file>" /gui_no_compwizard /tempproj[ /logging]`, it reads the
 // project file and prints the source, destination and options it holds; with no project it says so.
-// When the environment variable SELSARENDIFF_OUTPUT names a file, the same text is appended to it.
 using System;
 using System.IO;
 using System.Linq;
@@ -39,9 +38,6 @@ namespace SelsaRen.Stubs.SelsaRenDiff
                             section.ChildNodes.OfType<XmlElement>().Select(o => o.Name + "=" + o.InnerText)));
             }
             Console.Write(text);
-            string output = Environment.GetEnvironmentVariable("SELSARENDIFF_OUTPUT");
-            if (!string.IsNullOrEmpty(output))
-                File.AppendAllText(output, text.ToString());
             return result;
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -10,6 +11,7 @@ using SelsaRen.Diff.Example;
 using SelsaRen.Diff.Integration;
 using SelsaRen.Diff.Integration.UI.Controls.Compare;
 using SelsaRen.Stubs.SqlServer;
+using SelsaRen.Tests.Part004;
 using SelsaRen.Tests.Support;
 using Xunit;
 using DiffOptions = SelsaRen.Diff.Engine.Options.Options;
@@ -35,14 +37,6 @@ namespace SelsaRen.Tests.Part002
         private static AxConnectTo2DB Pair(Form form)
         {
             return Ui.Field<AxConnectTo2DB>(Window(form), "connectTo2DB");
-        }
-
-        private static string WaitForText(string path)
-        {
-            for (int i = 0; i < 200 && (!File.Exists(path) || new FileInfo(path).Length == 0); i++)
-                Thread.Sleep(50);
-            Thread.Sleep(100);
-            return File.Exists(path) ? File.ReadAllText(path) : string.Empty;
         }
 
         [Fact]
@@ -110,37 +104,26 @@ namespace SelsaRen.Tests.Part002
         [Fact]
         public void CompareChecksBothConnectionsAndStartsSelsaRenDiffOnTheProject()
         {
-            string output = Path.GetTempFileName();
-            SqlServerStandIn server = Sql.Start();
-            Environment.SetEnvironmentVariable("SELSARENDIFF_OUTPUT", output);
-            try
+            using (SqlServerStandIn server = Sql.Start())
+            using (new TempHome())
+            using (Form form = Open(server.DataSource, "Sales", "sa", "StandIn#1"))
+            using (StdoutToFile output = new StdoutToFile(Path.GetTempFileName()))
             {
-                using (new TempHome())
-                using (Form form = Open(server.DataSource, "Sales", "sa", "StandIn#1"))
-                {
-                    Window(form).SetDestinationDatabase(DiffSessionEx.Init(server.DataSource, "Inventory", false, "reader", "Reader#1", false));
-                    Button compare = Ui.Field<Button>(Window(form), "btnCompare");
-                    Assert.Empty(Ui.CloseDialogs(compare.PerformClick));
+                Window(form).SetDestinationDatabase(DiffSessionEx.Init(server.DataSource, "Inventory", false, "reader", "Reader#1", false));
+                Button compare = Ui.Field<Button>(Window(form), "btnCompare");
+                Assert.Empty(Ui.CloseDialogs(compare.PerformClick));
 
-                    string text = WaitForText(output);
-                    Assert.Contains("switches: /gui_no_compwizard /tempproj /logging", text);
-                    Assert.Contains("Source: LiveDb " + server.DataSource + ", database Sales, login sa", text);
-                    Assert.Contains("Destination: LiveDb " + server.DataSource + ", database Inventory, login reader", text);
-                    Assert.Contains("Options Comparison: IgnoreWhiteSpace=true", text);
+                string text = output.WaitFor("Options Comparison");
+                Assert.Contains("switches: /gui_no_compwizard /tempproj /logging", text);
+                Assert.Contains("Source: LiveDb " + server.DataSource + ", database Sales, login sa", text);
+                Assert.Contains("Destination: LiveDb " + server.DataSource + ", database Inventory, login reader", text);
+                Assert.Contains("Options Comparison: IgnoreWhiteSpace=true", text);
 
-                    File.WriteAllText(output, string.Empty);
-                    Pair(form).DestinationDataSource.Password = "wrong";
-                    var shown = Ui.CloseDialogs(compare.PerformClick);
-                    Assert.Contains(" Connection to destination datasource failed.", Assert.Single(shown));
-                    Thread.Sleep(500);
-                    Assert.Equal(string.Empty, File.ReadAllText(output));
-                }
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("SELSARENDIFF_OUTPUT", null);
-                server.Stop();
-                File.Delete(output);
+                Pair(form).DestinationDataSource.Password = "wrong";
+                var shown = Ui.CloseDialogs(compare.PerformClick);
+                Assert.Contains(" Connection to destination datasource failed.", Assert.Single(shown));
+                Thread.Sleep(500);
+                Assert.Equal(1, Regex.Matches(File.ReadAllText(output.Path), "switches:").Count);
             }
         }
 

@@ -1172,7 +1172,7 @@ namespace SelsaRen.Diff.Integration.UI.Controls.Compare
 
         public void Clone(IDiffDatabaseInfo dbInfo, bool doNotModifySourceType)
         {
-            axConnectToDBCommon.Clone(dbInfo, doNotModifySourceType);
+            axConnectToDBCommon.Clone(dbInfo, !doNotModifySourceType);
         }
 
         /// <summary>
