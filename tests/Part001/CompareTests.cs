@@ -44,6 +44,7 @@ namespace SelsaRen.Tests.Part001
                 Assert.Contains("Source: Database server=" + server.DataSource + " database=Sales login=reader", printed);
                 Assert.Contains("Destination: Database server=" + server.DataSource + " database=Inventory login=sa", printed);
                 Assert.Contains("DataComparison.CompareEqualRecords = true", printed);
+                Assert.Contains("EncryptedPassword=", File.ReadAllText(project));
                 Assert.DoesNotContain("StandIn#1", File.ReadAllText(project));
             }
         }
