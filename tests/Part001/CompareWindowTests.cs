@@ -28,6 +28,8 @@ namespace SelsaRen.Tests.Part001
                 TabControl tabs = Ui.Field<TabControl>(control, "tabCompare");
                 Assert.Equal(new[] { "Connection", "Options" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
                 Assert.Equal("Compare", Ui.Field<Button>(control, "btnCompare").Text);
+                AxGroup group = Ui.Field<Control>(control, "projectOptions").Controls.OfType<AxGroup>().First();
+                Assert.True(group.Controls.OfType<Label>().Single().Bottom <= group.Controls.OfType<AxOption>().Min(o => o.Top));
             }
         }
 

@@ -50,9 +50,9 @@ namespace SelsaRen.Common.UI.Controls
             m_options.Add(option);
             option.Dock = DockStyle.Top;
             Controls.Add(option);
-            // Docked controls stack in reverse order of adding: the last one added goes to the top.
+            // WinForms docks the highest child index first, so index 0 lands at the bottom: each new
+            // row goes below the earlier ones, and the header, added first, stays on top.
             Controls.SetChildIndex(option, 0);
-            Controls.SetChildIndex(m_header, 0);
             Height += option.Height;
         }
 
