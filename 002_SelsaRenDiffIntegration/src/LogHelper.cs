@@ -95,12 +95,12 @@ namespace SelsaRen.Diff.Integration
                     //When connecting to SQL Server 2005, this failure may be caused by the fact 
                     //that under the default settings SQL Server does not allow remote connections. 
                     //---> System.Data.SqlClient.SqlException: Login failed for user 'Sa'.]
-                    if (exceptionMessage.Contains(@"password="))
+                    int fromIndex = exceptionMessage.IndexOf(@"password=", StringComparison.OrdinalIgnoreCase);
+                    while (fromIndex >= 0)
                     {
-                        int fromIndex = exceptionMessage.IndexOf(@"password=");
                         // The search starts at fromIndex, so only a ";initial catalog" that comes
                         // after "password=" ends the span being masked.
-                        int toIndex = exceptionMessage.IndexOf(@";initial catalog", fromIndex);
+                        int toIndex = exceptionMessage.IndexOf(@";initial catalog", fromIndex, StringComparison.OrdinalIgnoreCase);
 
                         // With no ";initial catalog" after the password, everything from
                         // "password=" to the end of the message is cut off and replaced by the
@@ -109,6 +109,7 @@ namespace SelsaRen.Diff.Integration
                             exceptionMessage = exceptionMessage.Substring(0, fromIndex) + @"password=****";
                         else
                             exceptionMessage = exceptionMessage.Replace(exceptionMessage.Substring(fromIndex, toIndex - fromIndex), @"password=****");
+                        fromIndex = exceptionMessage.IndexOf(@"password=", fromIndex + @"password=****".Length, StringComparison.OrdinalIgnoreCase);
                     }
                 }
                 catch { }
@@ -148,10 +149,10 @@ namespace SelsaRen.Diff.Integration
                     //When connecting to SQL Server 2005, this failure may be caused by the fact 
                     //that under the default settings SQL Server does not allow remote connections. 
                     //---> System.Data.SqlClient.SqlException: Login failed for user 'Sa'.]
-                    if (exceptionMessage.Contains(@"password="))
+                    int fromIndex = exceptionMessage.IndexOf(@"password=", StringComparison.OrdinalIgnoreCase);
+                    while (fromIndex >= 0)
                     {
-                        int fromIndex = exceptionMessage.IndexOf(@"password=");
-                        int toIndex = exceptionMessage.IndexOf(@";initial catalog", fromIndex);
+                        int toIndex = exceptionMessage.IndexOf(@";initial catalog", fromIndex, StringComparison.OrdinalIgnoreCase);
                         
                         // The same masking as in the other overload. With no terminator the
                         // message is cut at "password=". Otherwise the span up to ";initial
@@ -161,6 +162,7 @@ namespace SelsaRen.Diff.Integration
                             exceptionMessage = exceptionMessage.Substring(0, fromIndex) + @"password=****";
                         else
                             exceptionMessage = exceptionMessage.Replace(exceptionMessage.Substring(fromIndex, toIndex - fromIndex), @"password=****");
+                        fromIndex = exceptionMessage.IndexOf(@"password=", fromIndex + @"password=****".Length, StringComparison.OrdinalIgnoreCase);
                     }
                 }
                 catch { }
@@ -206,23 +208,24 @@ namespace SelsaRen.Diff.Integration
         /// <param name="message">Message to log</param>
         public static void LogWarning(string message)
         {
+            string logMsg = message;
             try
             {
                 InitializeLogging();
-                string logMsg = message;
                 try
                 {
                     //Remove the password if any (in case of SQL server authentication)
-                    if (logMsg.Contains(@"password="))
+                    int fromIndex = logMsg.IndexOf(@"password=", StringComparison.OrdinalIgnoreCase);
+                    while (fromIndex >= 0)
                     {
-                        int fromIndex = logMsg.IndexOf(@"password=");
-                        int toIndex = logMsg.IndexOf(@";initial catalog", fromIndex);
+                        int toIndex = logMsg.IndexOf(@";initial catalog", fromIndex, StringComparison.OrdinalIgnoreCase);
                         // The same masking as the exception overloads. It works on a copy so the
                         // masked text goes to the log.
                         if (toIndex < 0)
                             logMsg = logMsg.Substring(0, fromIndex) + @"password=****";
                         else
                             logMsg = logMsg.Replace(logMsg.Substring(fromIndex, toIndex - fromIndex), @"password=****");
+                        fromIndex = logMsg.IndexOf(@"password=", fromIndex + @"password=****".Length, StringComparison.OrdinalIgnoreCase);
                     }
                 }
                 catch { }
@@ -232,7 +235,7 @@ namespace SelsaRen.Diff.Integration
             {   //Don't throw LogException exception by log has failed, just silent trace the exception
                 try
                 {
-                    Logger.Trace("*DiffIntegration: Exception3: {0}: {1}\r\n{2}", message, ex.Message, ex.StackTrace);
+                    Logger.Trace("*DiffIntegration: Exception3: {0}: {1}\r\n{2}", logMsg, ex.Message, ex.StackTrace);
                 }
                 catch { }
             }

@@ -348,8 +348,9 @@ namespace SelsaRen.DataDiff.Ssms {
                     return;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Utils.DisplayExceptionReporter(ex);
                 Handled = true;
                 return;
             }
@@ -488,8 +489,8 @@ namespace SelsaRen.DataDiff.Ssms {
                     IObjectExplorerService objectExplorerService = (IObjectExplorerService)ServiceCache.ServiceProvider.GetService(typeof(IObjectExplorerService));
                     ObjectExplorerTree.SetObjectExplorerEventProvider(objectExplorerService);
 
-                    // The handlers are added to static events and are never removed here, so
-                    // connecting again would register them twice.
+                    // The handlers are added to static events; OnDisconnection removes them, so
+                    // connecting again registers them once.
                     SsmsManager.OnNodeSelected += new EventHandler<SsmsNodeSelectedEventArgs>(SsmsManager_OnNodeSelected);
                     SsmsManager.OnMenuItemClicked += new EventHandler<SsmsMenuClickEventArgs>(SsmsManager_MenuItemClicked);
 
@@ -632,8 +633,8 @@ namespace SelsaRen.DataDiff.Ssms {
 
                 AboutMenu about = new AboutMenu(dte, _addIn);
                 about.AddCommand();
-                // Dictionary.Add throws on a duplicate key. A second call in the same process
-                // would throw, and the rethrow below passes the error to OnConnection's reporter.
+                // Dictionary.Add throws on a duplicate key; OnDisconnection clears the dictionary,
+                // so connecting again in the same process adds the commands anew.
                 menus.Add(String.Format("{0}.{1}", SSMS_COMMAND_TARGET_NAMESPACE, about.ShortName), about);
 
                 HelpMenu help = new HelpMenu(dte, _addIn);
@@ -741,6 +742,9 @@ namespace SelsaRen.DataDiff.Ssms {
             {
                 LogHelper.LogException("Error during disconnection procedure; ", ex);
             }
+            menus.Clear();
+            SsmsManager.OnNodeSelected -= new EventHandler<SsmsNodeSelectedEventArgs>(SsmsManager_OnNodeSelected);
+            SsmsManager.OnMenuItemClicked -= new EventHandler<SsmsMenuClickEventArgs>(SsmsManager_MenuItemClicked);
 
             // isReadyMutex is null if OnStartupComplete failed or never ran.
             if (isReadyMutex != null)

@@ -37,13 +37,13 @@ namespace SelsaRen.DataDiff.Ssms
            {
                // The current node may not implement INodeContext or may have no connection; any
                // such failure is logged and the report goes on without collation text.
-               lcid = ((INodeContext)SsmsManager.CurrentNodeInfo).Connection.ConnectionString;
+               string connectionString = ((INodeContext)SsmsManager.CurrentNodeInfo).Connection.ConnectionString;
                
-               if (!string.IsNullOrEmpty(lcid))
+               if (!string.IsNullOrEmpty(connectionString))
                {
                    // Despite its name, lcid ends up holding the collation text, which is then
                    // joined into the details shown by the reporter.
-                   lcid = SqlCommon.GetCollationInfo(new SqlConnection(lcid));
+                   lcid = SqlCommon.GetCollationInfo(new SqlConnection(connectionString));
                }
            }
            catch (Exception exc)

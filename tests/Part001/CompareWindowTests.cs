@@ -159,11 +159,14 @@ namespace SelsaRen.Tests.Part001
             {
                 LogHelper.LogException(new InvalidOperationException("Login failed: data source=alpha;password=Secret#9;initial catalog=Sales"));
                 LogHelper.LogWarning("retry with password=Other#7");
+                LogHelper.LogException(new InvalidOperationException("Login failed: Data Source=alpha;Password=Upper#3;Initial Catalog=Sales"));
+                LogHelper.LogException("Compare failed", new InvalidOperationException("password=First#1;initial catalog=Sales and password=Second#2;initial catalog=Stock"));
                 string log = File.ReadAllText(Logger.LogFilePath);
                 Assert.Contains("password=****;initial catalog=Sales", log);
                 Assert.Contains("retry with password=****", log);
-                Assert.DoesNotContain("Secret#9", log);
-                Assert.DoesNotContain("Other#7", log);
+                Assert.Contains("password=****;initial catalog=Sales and password=****;initial catalog=Stock", log);
+                foreach (string password in new[] { "Secret#9", "Other#7", "Upper#3", "First#1", "Second#2" })
+                    Assert.DoesNotContain(password, log);
             }
         }
     }

@@ -92,6 +92,9 @@ namespace SelsaRen.Tests.Part002
                 Assert.Equal("master/reader", Side(pair.SourceDataSource));
                 Assert.Equal(server.DataSource, pair.SourceDataSource.ServerName);
                 Assert.Equal("Reader#1", pair.SourceDataSource.Password);
+
+                Assert.Empty(Ui.CloseDialogs(() => pair.SourceDataSource.Clone(new SelsaRen.Common.Db.CurrentSession(server.DataSource, "Sales", false, "sa", "StandIn#1", false))));
+                Assert.Equal("Sales/sa", Side(pair.SourceDataSource));
             }
         }
 
@@ -190,6 +193,22 @@ namespace SelsaRen.Tests.Part002
                 string log = File.ReadAllText(SelsaRen.Common.Logging.Logger.LogFilePath);
                 Assert.Contains("data source=srv;password=****;initial catalog=Sales", log);
                 Assert.DoesNotContain("Secret#1", log);
+
+                LogHelper.LogException("Compare failed", new Exception("Password=Upper#3;Initial Catalog=Sales and password=Second#2;initial catalog=Stock"));
+                Assert.Contains("password=****;Initial Catalog=Sales and password=****;initial catalog=Stock", File.ReadAllText(SelsaRen.Common.Logging.Logger.LogFilePath));
+
+                // When the warning cannot be written, the trace that says so holds the masked text.
+                File.Delete(SelsaRen.Common.Logging.Logger.LogFilePath);
+                Directory.CreateDirectory(SelsaRen.Common.Logging.Logger.LogFilePath);
+                using (StringWriter trace = new StringWriter())
+                using (System.Diagnostics.TextWriterTraceListener listener = new System.Diagnostics.TextWriterTraceListener(trace))
+                {
+                    System.Diagnostics.Trace.Listeners.Add(listener);
+                    LogHelper.LogWarning("retry with password=Other#7");
+                    System.Diagnostics.Trace.Listeners.Remove(listener);
+                    Assert.Contains("retry with password=****", trace.ToString());
+                    Assert.DoesNotContain("Other#7", trace.ToString());
+                }
 
                 Assert.Same(Core.DiffActivationManager, LogHelper.GetActivationManagerInstance());
                 Assert.False(LogHelper.GetActivationManagerInstance().IsActivated);

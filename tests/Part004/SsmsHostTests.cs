@@ -129,17 +129,24 @@ namespace SelsaRen.Tests.Part004
         }
 
         [Fact]
-        public void F2_ExceptionReportHoldsTheCollationOfTheSelectedNodesConnection()
+        public void G_ExceptionReportHoldsTheCollationOfTheSelectedNodesConnection()
         {
             host.Run(() => host.Window.ObjectExplorerTree.SelectedNode = host.Window.ObjectExplorerTree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Sales"));
             string report = Assert.Single(host.CloseDialogs(() => Utils.DisplayExceptionReporter(new InvalidOperationException("Command failed"))));
             Assert.Contains("Command failed", report);
             Assert.Contains("Server collation: SQL_Latin1_General_CP1_CI_AS", report);
             Assert.Contains("Reported Exception;: Command failed", File.ReadAllText(SelsaRen.Common.Logging.Logger.LogFilePath));
+
+            // With the server unreachable the report goes on without collation text, and without the connection string.
+            host.Sql.Stop();
+            System.Data.SqlClient.SqlConnection.ClearAllPools();
+            report = Assert.Single(host.CloseDialogs(() => Utils.DisplayExceptionReporter(new InvalidOperationException("Command failed"))));
+            Assert.Contains("Command failed", report);
+            Assert.DoesNotContain("StandIn#1", report);
         }
 
         [Fact]
-        public void G_ClosingTheHostUnloadsTheAddInAndRemovesItsCommands()
+        public void H_ClosingTheHostUnloadsTheAddInAndRemovesItsCommands()
         {
             int[] left = host.Run(() =>
             {

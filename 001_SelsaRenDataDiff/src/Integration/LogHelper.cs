@@ -67,15 +67,15 @@ namespace SelsaRen.DataDiff.Integration
 
                 try
                 {
-                    // Hides the password in the message. The hidden part runs from "password=" up
-                    // to ";initial catalog", or to the end of the message when that text is not
-                    // there. The search is case-sensitive, so "Password=" is left unchanged.
-                    if (message.Contains(@"password="))
+                    // Hides each password in the message. The hidden part runs from "password=", in
+                    // any case, up to ";initial catalog", or to the end of the message when that
+                    // text is not there.
+                    int startLocation = message.IndexOf(@"password=", StringComparison.OrdinalIgnoreCase);
+                    while (startLocation >= 0)
                     {
-                        int startLocation = message.IndexOf(@"password=");
                         // This holds an end index, not a length; the Substring length is then this
                         // index minus startLocation.
-                        int length = message.IndexOf(@";initial catalog", startLocation);
+                        int length = message.IndexOf(@";initial catalog", startLocation, StringComparison.OrdinalIgnoreCase);
                         if (length < 0)
                         {
                             length = message.Length;
@@ -85,6 +85,7 @@ namespace SelsaRen.DataDiff.Integration
                         // one. Any error in the masking is ignored, and the message is then logged
                         // as it stands.
                         message = message.Replace(message.Substring(startLocation, length - startLocation), @"password=****");
+                        startLocation = message.IndexOf(@"password=", startLocation + @"password=****".Length, StringComparison.OrdinalIgnoreCase);
                     }
                 }
                 catch
@@ -122,16 +123,17 @@ namespace SelsaRen.DataDiff.Integration
 
                 try
                 {
-                    if (ex_message.Contains(@"password="))
+                    int startLocation = ex_message.IndexOf(@"password=", StringComparison.OrdinalIgnoreCase);
+                    while (startLocation >= 0)
                     {
-                        int startLocation = ex_message.IndexOf(@"password=");
-                        int length = ex_message.IndexOf(@";initial catalog", startLocation);
+                        int length = ex_message.IndexOf(@";initial catalog", startLocation, StringComparison.OrdinalIgnoreCase);
                         if (length < 0)
                         {
                             length = ex_message.Length;
                         }
 
                         ex_message = ex_message.Replace(ex_message.Substring(startLocation, length - startLocation), @"password=****");
+                        startLocation = ex_message.IndexOf(@"password=", startLocation + @"password=****".Length, StringComparison.OrdinalIgnoreCase);
                     }
                 }
                 catch
@@ -185,25 +187,26 @@ namespace SelsaRen.DataDiff.Integration
         public static void LogWarning(string message)
         {
             // trace writing to file should not raise exception
+            string ex_message = message;
             try
             {
                 InitializeLogging();
-                string ex_message = message;
 
                 try
                 {
                     // Warnings are masked the same way as exceptions, because warning text can
                     // also contain connection strings.
-                    if (ex_message.Contains("password="))
+                    int startLocation = ex_message.IndexOf(@"password=", StringComparison.OrdinalIgnoreCase);
+                    while (startLocation >= 0)
                     {
-                        int startLocation = ex_message.IndexOf("password=");
-                        int length = ex_message.IndexOf(";initial catalog", startLocation);
+                        int length = ex_message.IndexOf(@";initial catalog", startLocation, StringComparison.OrdinalIgnoreCase);
                         if (length < 0)
                         {
                             length = ex_message.Length;
                         }
 
                         ex_message = ex_message.Replace(ex_message.Substring(startLocation, length - startLocation), @"password=****");
+                        startLocation = ex_message.IndexOf(@"password=", startLocation + @"password=****".Length, StringComparison.OrdinalIgnoreCase);
                     }
                 }
                 catch
@@ -215,7 +218,7 @@ namespace SelsaRen.DataDiff.Integration
             {
                 try
                 {
-                    Logger.Trace("*DataDiffIntegration: Exception3: {0}: {1}\r\n{2}", message, loggingError.Message, loggingError.StackTrace);
+                    Logger.Trace("*DataDiffIntegration: Exception3: {0}: {1}\r\n{2}", ex_message, loggingError.Message, loggingError.StackTrace);
                 }
                 catch
                 {

@@ -52,7 +52,7 @@ namespace SelsaRen.EngineCore
 		[SpecialName]
 		unsafe public static void Assign(DateTime* value0, DateTime* value1)
 		{
-			Module1.AddDateTimes(value0, value1);
+			*value0 = *value1;
 		}
 		[SpecialName]
 		unsafe public static void Destroy(DateTime* value0)

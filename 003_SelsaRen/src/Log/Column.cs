@@ -49,10 +49,10 @@ namespace SelsaRen.Log
 				int type = m_xtype;
 				int utype = m_xusertype;
 
-				// A user type id differing from the base type id wins, so a column whose m_xtype
-				// is 167 and m_xusertype is 231 reports type 231.
+				// A user alias type reports its base type, so a column whose m_xtype is 167 and
+				// m_xusertype is 257 reports type 167.
 				if(type != utype)
-					return (SelsaRen.Engine.DatabaseFieldType) utype;
+					return (SelsaRen.Engine.DatabaseFieldType) type;
 				else
 					return (SelsaRen.Engine.DatabaseFieldType) type;
 			}

@@ -74,8 +74,9 @@ namespace SelsaRen.Log
         {
             System.Data.SqlTypes.SqlString sqlString = field.Value;
 
-            // Reading Value on a null SqlString throws SqlNullValueException. This overload has no
-            // NULL path.
+            // A null SqlString becomes the bare NULL keyword, as a null SqlDateTime does.
+            if (sqlString.IsNull)
+                return "NULL";
             return PrepareForSql(sqlString.Value, field.Column);
         }
 

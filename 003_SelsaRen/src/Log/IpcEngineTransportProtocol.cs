@@ -53,14 +53,16 @@ namespace SelsaRen.Log
             if (disposing)
             {
                 // The receive handle is disposed first. The finally ensures the send handle is
-                // disposed even if that throws.
+                // disposed even if that throws. A handle that was never created is skipped.
                 try
                 {
-                    m_sharedMemReceiveDataProtocol.Dispose();
+                    if (m_sharedMemReceiveDataProtocol != null)
+                        m_sharedMemReceiveDataProtocol.Dispose();
                 }
                 finally
                 {
-                    m_sharedMemSendDataProtocol.Dispose();
+                    if (m_sharedMemSendDataProtocol != null)
+                        m_sharedMemSendDataProtocol.Dispose();
                 }
             }
         }

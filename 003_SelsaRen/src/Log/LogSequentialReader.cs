@@ -77,7 +77,7 @@ namespace SelsaRen.Log
 
                 if ((m_readingHint & LogReadingHint.Descending) == LogReadingHint.Descending)
                 {
-                    if (!global::Module1.IsLogReaderAtEnd(reader))
+                    if (global::Module1.IsLogReaderAtEnd(reader))
                         return false;
                     do
                     {
@@ -90,7 +90,7 @@ namespace SelsaRen.Log
                         if (UpdateCurrent())
                             return true;
                     }
-                    while (global::Module1.IsLogReaderAtEnd(reader));
+                    while (!global::Module1.IsLogReaderAtEnd(reader));
                 }
                 else
                 {
@@ -109,6 +109,8 @@ namespace SelsaRen.Log
 
             protected virtual void Dispose(bool disposing)
             {
+                if (disposing)
+                    m_coreReader.Dispose();
             }
 
             public void Dispose()

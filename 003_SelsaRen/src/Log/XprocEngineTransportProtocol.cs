@@ -32,8 +32,10 @@ namespace SelsaRen.Log
             m_database = database;
 
             ///
-            /// Binary data instance.
+            /// Binary data instance; the one it replaces is released.
             ///
+            if (m_requestStream != null)
+                m_requestStream.Dispose();
             m_requestStream = new BinaryData();
 
             return true;
@@ -62,6 +64,8 @@ namespace SelsaRen.Log
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
+            if (disposing && m_requestStream != null)
+                m_requestStream.Dispose();
         }
 
         /// <summary>

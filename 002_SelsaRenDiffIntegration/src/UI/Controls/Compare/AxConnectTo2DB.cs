@@ -651,11 +651,12 @@ namespace SelsaRen.Diff.Integration.UI.Controls.Compare
         {
             // The swap needs a third holder, because the first Clone into the source overwrites
             // its settings before the destination can copy them. The temporary control is never
-            // added to the form.
+            // added to the form, and is disposed once the swap is done.
             AxConnectToDBDiff temp = new AxConnectToDBDiff();
             temp.Clone(axConnectToDB1);
             axConnectToDB1.Clone(axConnectToDB2);
             axConnectToDB2.Clone(temp);
+            temp.Dispose();
 
             SetDirty();
         }

@@ -215,7 +215,10 @@ namespace SelsaRen.Diff.Integration.UI.Controls.Compare
 
         public void Clone(IDatabaseInfo dbInfo)
         {
-            LoadOptions(dbInfo as IDiffDatabaseInfo, true, true);
+            if (dbInfo is IDiffDatabaseInfo)
+                LoadOptions((IDiffDatabaseInfo)dbInfo, true, true);
+            else
+                axConnectToDBCommon.Clone(dbInfo, true);
         }
 
         public void Clone(IDiffDatabaseInfo dbInfo)
@@ -669,16 +672,14 @@ namespace SelsaRen.Diff.Integration.UI.Controls.Compare
 
         /// <summary>
         /// Called when the inner control needs details about a snapshot. The current offline source
-        /// is freed, then replaced by the new snapshot. info is null for an empty path or an
-        /// invalid snapshot, but the data source is still replaced even when the snapshot is
+        /// is freed and cleared, then replaced by the new snapshot. info is null for an empty path
+        /// or an invalid snapshot, but the data source is still replaced even when the snapshot is
         /// invalid.
         /// </summary>
         private void AxSnapshotInfoNeeded(string snapshotFile, out ISnapshotInfo info)
         {
-            // Free is called here and again by the OfflineDatasource setter below when a different
-            // source is assigned, so the same source can be freed twice.
-            if (null != OfflineDatasource)
-                OfflineDatasource.Free();
+            // The setter frees the current source once.
+            OfflineDatasource = null;
 
             if (string.IsNullOrEmpty(snapshotFile))
             {
