@@ -46,15 +46,9 @@ namespace SelsaRen.Log
         {
 			get 
 			{
-				int type = m_xtype;
-				int utype = m_xusertype;
-
 				// A user alias type reports its base type, so a column whose m_xtype is 167 and
 				// m_xusertype is 257 reports type 167.
-				if(type != utype)
-					return (SelsaRen.Engine.DatabaseFieldType) type;
-				else
-					return (SelsaRen.Engine.DatabaseFieldType) type;
+				return (SelsaRen.Engine.DatabaseFieldType) m_xtype;
 			}
         }
         public int TypeId { get { return m_xtype; } }
