@@ -39,9 +39,9 @@ namespace SelsaRen.DataDiff.Integration
         /// <returns></returns>
         private static string GetLogFileName()
         {
-            string assemblyName = string.Format("SelsaRenDataDiffIntegraion{0}.log", major);
-            Logger.LogFileName = assemblyName;
-            return assemblyName;
+            string logFileName = string.Format("SelsaRenDataDiffIntegraion{0}.log", major);
+            Logger.LogFileName = logFileName;
+            return logFileName;
         }
 
         /// <summary>
@@ -73,18 +73,16 @@ namespace SelsaRen.DataDiff.Integration
                     int startLocation = message.IndexOf(@"password=", StringComparison.OrdinalIgnoreCase);
                     while (startLocation >= 0)
                     {
-                        // This holds an end index, not a length; the Substring length is then this
-                        // index minus startLocation.
-                        int length = message.IndexOf(@";initial catalog", startLocation, StringComparison.OrdinalIgnoreCase);
-                        if (length < 0)
+                        int endLocation = message.IndexOf(@";initial catalog", startLocation, StringComparison.OrdinalIgnoreCase);
+                        if (endLocation < 0)
                         {
-                            length = message.Length;
+                            endLocation = message.Length;
                         }
 
                         // Replace swaps every occurrence of the matched text, not only the first
                         // one. Any error in the masking is ignored, and the message is then logged
                         // as it stands.
-                        message = message.Replace(message.Substring(startLocation, length - startLocation), @"password=****");
+                        message = message.Replace(message.Substring(startLocation, endLocation - startLocation), @"password=****");
                         startLocation = message.IndexOf(@"password=", startLocation + @"password=****".Length, StringComparison.OrdinalIgnoreCase);
                     }
                 }
@@ -126,13 +124,13 @@ namespace SelsaRen.DataDiff.Integration
                     int startLocation = ex_message.IndexOf(@"password=", StringComparison.OrdinalIgnoreCase);
                     while (startLocation >= 0)
                     {
-                        int length = ex_message.IndexOf(@";initial catalog", startLocation, StringComparison.OrdinalIgnoreCase);
-                        if (length < 0)
+                        int endLocation = ex_message.IndexOf(@";initial catalog", startLocation, StringComparison.OrdinalIgnoreCase);
+                        if (endLocation < 0)
                         {
-                            length = ex_message.Length;
+                            endLocation = ex_message.Length;
                         }
 
-                        ex_message = ex_message.Replace(ex_message.Substring(startLocation, length - startLocation), @"password=****");
+                        ex_message = ex_message.Replace(ex_message.Substring(startLocation, endLocation - startLocation), @"password=****");
                         startLocation = ex_message.IndexOf(@"password=", startLocation + @"password=****".Length, StringComparison.OrdinalIgnoreCase);
                     }
                 }
@@ -187,7 +185,7 @@ namespace SelsaRen.DataDiff.Integration
         public static void LogWarning(string message)
         {
             // trace writing to file should not raise exception
-            string ex_message = message;
+            string maskedMessage = message;
             try
             {
                 InitializeLogging();
@@ -196,29 +194,29 @@ namespace SelsaRen.DataDiff.Integration
                 {
                     // Warnings are masked the same way as exceptions, because warning text can
                     // also contain connection strings.
-                    int startLocation = ex_message.IndexOf(@"password=", StringComparison.OrdinalIgnoreCase);
+                    int startLocation = maskedMessage.IndexOf(@"password=", StringComparison.OrdinalIgnoreCase);
                     while (startLocation >= 0)
                     {
-                        int length = ex_message.IndexOf(@";initial catalog", startLocation, StringComparison.OrdinalIgnoreCase);
-                        if (length < 0)
+                        int endLocation = maskedMessage.IndexOf(@";initial catalog", startLocation, StringComparison.OrdinalIgnoreCase);
+                        if (endLocation < 0)
                         {
-                            length = ex_message.Length;
+                            endLocation = maskedMessage.Length;
                         }
 
-                        ex_message = ex_message.Replace(ex_message.Substring(startLocation, length - startLocation), @"password=****");
-                        startLocation = ex_message.IndexOf(@"password=", startLocation + @"password=****".Length, StringComparison.OrdinalIgnoreCase);
+                        maskedMessage = maskedMessage.Replace(maskedMessage.Substring(startLocation, endLocation - startLocation), @"password=****");
+                        startLocation = maskedMessage.IndexOf(@"password=", startLocation + @"password=****".Length, StringComparison.OrdinalIgnoreCase);
                     }
                 }
                 catch
                 {
                 }
-                Logger.Warning(string.Format("*DataDiffIntegration: {0}", ex_message));
+                Logger.Warning(string.Format("*DataDiffIntegration: {0}", maskedMessage));
             }
             catch (Exception loggingError)
             {
                 try
                 {
-                    Logger.Trace("*DataDiffIntegration: Exception3: {0}: {1}\r\n{2}", ex_message, loggingError.Message, loggingError.StackTrace);
+                    Logger.Trace("*DataDiffIntegration: Exception3: {0}: {1}\r\n{2}", maskedMessage, loggingError.Message, loggingError.StackTrace);
                 }
                 catch
                 {
