@@ -422,11 +422,10 @@ namespace SelsaRen.DataDiff.Integration.UI.Controls.Compare
         /// <param name="restoreLastDbs">if set to <c>true</c> the last used databases are restored.</param>
         public void LoadSubOptions(SelsaRen.DataDiff.Engine.ICoreProject proj, bool restoreLastDbs)
         {
-            bool restore = restoreLastDbs;
             // The third argument is true for both sides, and both use the same restore flag, so
             // source and destination are restored the same way.
-            this.axConnectToDB1.LoadOptions(proj.Database1.DatabaseInfo, restore, true);
-            this.axConnectToDB2.LoadOptions(proj.Database2.DatabaseInfo, restore, true);
+            this.axConnectToDB1.LoadOptions(proj.Database1.DatabaseInfo, restoreLastDbs, true);
+            this.axConnectToDB2.LoadOptions(proj.Database2.DatabaseInfo, restoreLastDbs, true);
         }
 
         /// <summary>
@@ -551,8 +550,8 @@ namespace SelsaRen.DataDiff.Integration.UI.Controls.Compare
         {
             // The help topic applies only while focus is inside one of the two connection
             // controls; otherwise null is returned and no help is shown.
-            AxConnectToDB token = this.ActiveControl as AxConnectToDB;
-            if (token != null)
+            AxConnectToDB activeConnection = this.ActiveControl as AxConnectToDB;
+            if (activeConnection != null)
             {
                 //for sure local/network
                 return @"Setting_Up_Data_Sources.htm";
@@ -630,41 +629,41 @@ namespace SelsaRen.DataDiff.Integration.UI.Controls.Compare
         /// <param name="e">The <see cref="T:System.EventArgs"/> instance containing the event data.</param>
         private void btnReverse_Click(object sender, EventArgs e)
         {
-            // A swap needs a temporary holder. ss keeps the source's values before the source is
-            // overwritten with the destination's.
-            DataDiffSession ss = new DataDiffSession();
+            // A swap needs a temporary holder. swapSession keeps the source's values before the
+            // source is overwritten with the destination's.
+            DataDiffSession swapSession = new DataDiffSession();
 
-            // These three lines rotate the extra settings through ss: source to ss, destination to
-            // source, ss to destination.
-            CloneAdditionalSettings(this.axConnectToDB1, ss);
+            // These three lines rotate the extra settings through swapSession: source to
+            // swapSession, destination to source, swapSession to destination.
+            CloneAdditionalSettings(this.axConnectToDB1, swapSession);
             CloneAdditionalSettings(this.axConnectToDB2, this.axConnectToDB1);
-            CloneAdditionalSettings(ss, this.axConnectToDB2);
+            CloneAdditionalSettings(swapSession, this.axConnectToDB2);
 
             // A backup source is saved through its backup interface and a database source through
             // its database info, so that each kind of source keeps its own details.
             if (this.axConnectToDB1.SourceType == DataSourceType.Backup)
             {
-                ss.Clone((IBackupDatasource)this.axConnectToDB1);
+                swapSession.Clone((IBackupDatasource)this.axConnectToDB1);
             }
             else
             {
-                ((CurrentSession)ss).Clone((IDatabaseInfo)this.axConnectToDB1);
+                swapSession.Clone((IDatabaseInfo)this.axConnectToDB1);
             }
 
-            // This step must come after the source has been saved into ss; doing it earlier would
-            // lose the source's original values.
+            // This step must come after the source has been saved into swapSession; doing it
+            // earlier would lose the source's original values.
             this.axConnectToDB1.Clone(this.axConnectToDB2, true);
 
-            if (ss.SourceType == DataSourceType.Backup)
+            if (swapSession.SourceType == DataSourceType.Backup)
             {
                 this.axConnectToDB2.SourceType = DataSourceType.Backup;
                 // A backup source is restored by setting the type and giving the destination its
                 // own copy of the backup info, so the two sides never share one object.
-                this.axConnectToDB2.BackupInfo = ss.BackupInfo.Clone();
+                this.axConnectToDB2.BackupInfo = swapSession.BackupInfo.Clone();
             }
             else
             {
-                this.axConnectToDB2.Clone(ss);
+                this.axConnectToDB2.Clone(swapSession);
             }
 
             this.SetDirty();
