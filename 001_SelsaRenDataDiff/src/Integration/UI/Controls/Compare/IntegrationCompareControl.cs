@@ -262,12 +262,12 @@ namespace SelsaRen.DataDiff.Integration.UI.Controls.Compare
 	    private void RunDataDiffApplication()
         {
             string strDataDiffAddinLocation = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
-            int Position = strDataDiffAddinLocation.IndexOf("file:");
-            if (Position >= 0)
+            int position = strDataDiffAddinLocation.IndexOf("file:");
+            if (position >= 0)
                 strDataDiffAddinLocation = strDataDiffAddinLocation.Substring(6);
             
-            string AppAssembyPath = Path.Combine(strDataDiffAddinLocation, "SelsaRenDataDiff.exe");
-            if (!(File.Exists(AppAssembyPath)))
+            string appAssemblyPath = Path.Combine(strDataDiffAddinLocation, "SelsaRenDataDiff.exe");
+            if (!(File.Exists(appAssemblyPath)))
             {
                 Messages.ShowWarning("SelsaRen Data Diff application could not be found at " + strDataDiffAddinLocation + ".");
                 return;
@@ -275,8 +275,8 @@ namespace SelsaRen.DataDiff.Integration.UI.Controls.Compare
 
             // The project path is quoted so that a path with spaces reaches the application as one
             // argument.
-            LogHelper.LogInformation(string.Format("Run DataDiff application as {0} {1}", AppAssembyPath, "\"" + diffTempProject.FileName + "\" /gui_no_compwizard /tempproj"));
-	        Process.Start(AppAssembyPath, "\"" + diffTempProject.FileName + "\" /gui_no_compwizard /tempproj");
+            LogHelper.LogInformation(string.Format("Run DataDiff application as {0} {1}", appAssemblyPath, "\"" + diffTempProject.FileName + "\" /gui_no_compwizard /tempproj"));
+	        Process.Start(appAssemblyPath, "\"" + diffTempProject.FileName + "\" /gui_no_compwizard /tempproj");
 
         }
 
