@@ -30,7 +30,7 @@ namespace SelsaRen.DataDiff.Ssms
         public static void DisplayExceptionReporter(Exception ex)
         {
             string version = string.Empty;
-            string lcid = string.Empty;
+            string details = string.Empty;
 
            
            try
@@ -41,9 +41,7 @@ namespace SelsaRen.DataDiff.Ssms
                
                if (!string.IsNullOrEmpty(connectionString))
                {
-                   // Despite its name, lcid ends up holding the collation text, which is then
-                   // joined into the details shown by the reporter.
-                   lcid = SqlCommon.GetCollationInfo(new SqlConnection(connectionString));
+                   details = SqlCommon.GetCollationInfo(new SqlConnection(connectionString));
                }
            }
            catch (Exception exc)
@@ -51,16 +49,16 @@ namespace SelsaRen.DataDiff.Ssms
                LogHelper.LogException("Error obtaining server collation information for exception reporter; ", exc);
            }
           
-            lcid = "Microsoft SQL Server Management Studio " +
+            details = "Microsoft SQL Server Management Studio " +
                 Application.ProductVersion +
-                (String.IsNullOrEmpty(lcid) ? "" : Environment.NewLine + Environment.NewLine + lcid);
+                (String.IsNullOrEmpty(details) ? "" : Environment.NewLine + Environment.NewLine + details);
 
             LogHelper.LogException("Reported Exception;", ex);
 
             // This stops the reporter from closing the host application, which belongs to the
             // management studio and not to this add-in.
             ErrorHandlingSupport.AllowTerminateApplication = false;
-            ErrorHandlingSupport.DisplayException(ex, true, version, Utils.FORUM_LINK, lcid);
+            ErrorHandlingSupport.DisplayException(ex, true, version, Utils.FORUM_LINK, details);
         }
     }
 }
