@@ -23,7 +23,6 @@ using SelsaRen.Common.UI.Forms;
 using SelsaRen.Common.UI;
 using Microsoft.SqlServer.Management.Smo;
 using SelsaRen.DataDiff.Ssms.SsmsLibrary;
-using SelsaRen.DataDiff.Integration.UI.Pages.Options;
 using SelsaRen.DataDiff.Integration.UI.Controls.Compare;
 using Microsoft.VisualStudio.CommandBars;
 using Microsoft.SqlServer.Management.Dmf;
@@ -314,7 +313,7 @@ namespace SelsaRen.DataDiff.Ssms {
                 Handled = false;
                 // Matching below uses StartsWith on the full CmdName, so this trimmed value does
                 // not affect which branch runs.
-                string cmdWithoutticty = CmdName.Replace(SSMS_COMMAND_TARGET_NAMESPACE, String.Empty).Trim();
+                string cmdWithoutNamespace = CmdName.Replace(SSMS_COMMAND_TARGET_NAMESPACE, String.Empty).Trim();
 
                 // Commands are matched by prefix and case-insensitively, so a name that starts
                 // with another command's name is sent to the first branch that matches.
@@ -592,7 +591,7 @@ namespace SelsaRen.DataDiff.Ssms {
                 // before Tools.
                 CommandBarControl toolsControl = toolsCmdBar.Parent as CommandBarControl;
                 int toolsIndex = toolsControl.Index;
-                CommandBarPopup apexToolMenu = null;
+                CommandBarPopup selsaRenMenu = null;
 
                 foreach (CommandBarControl control in cmdBar.Controls)
                 {
@@ -600,32 +599,32 @@ namespace SelsaRen.DataDiff.Ssms {
                     // one top-level entry.
                     if (String.Compare(control.Caption, MENU_SELSAREN_NAME, StringComparison.OrdinalIgnoreCase) == 0)
                     {
-                        apexToolMenu = control as CommandBarPopup;
+                        selsaRenMenu = control as CommandBarPopup;
                         break;
                     }
                 }
 
-                if (apexToolMenu == null)
+                if (selsaRenMenu == null)
                 {
                     // The last argument, true, makes the popup temporary, so it is rebuilt on each
                     // connection instead of being saved by the host.
-                    apexToolMenu = cmdBar.Controls.Add(MsoControlType.msoControlPopup, Type.Missing, Type.Missing, toolsIndex, true) as CommandBarPopup;
-                    apexToolMenu.CommandBar.Name = MENU_SELSAREN_NAME;
-                    apexToolMenu.Caption = MENU_SELSAREN_NAME;
+                    selsaRenMenu = cmdBar.Controls.Add(MsoControlType.msoControlPopup, Type.Missing, Type.Missing, toolsIndex, true) as CommandBarPopup;
+                    selsaRenMenu.CommandBar.Name = MENU_SELSAREN_NAME;
+                    selsaRenMenu.Caption = MENU_SELSAREN_NAME;
                 }
                 
                 // This finds the slot that keeps captions in alphabetical order: index ends as the
                 // position of the last caption that does not sort after MENU_NAME. With 0 it is
                 // inserted first.
                 int index = 0;
-                foreach (CommandBarControl control in apexToolMenu.CommandBar.Controls)
+                foreach (CommandBarControl control in selsaRenMenu.CommandBar.Controls)
                 {
                     if (String.Compare(control.Caption, MENU_NAME, StringComparison.OrdinalIgnoreCase) > 0)
                         break;
                     index = control.Index;
                 }
                 
-                CommandBarPopup popupMenu = apexToolMenu.Controls.Add(MsoControlType.msoControlPopup, Type.Missing, Type.Missing, index + 1, true) as CommandBarPopup;
+                CommandBarPopup popupMenu = selsaRenMenu.Controls.Add(MsoControlType.msoControlPopup, Type.Missing, Type.Missing, index + 1, true) as CommandBarPopup;
                 popupMenu.CommandBar.Name = MENU_ID;
                 popupMenu.Caption = MENU_NAME;
 
@@ -641,13 +640,13 @@ namespace SelsaRen.DataDiff.Ssms {
                 help.AddCommand();
                 menus.Add(String.Format("{0}.{1}", SSMS_COMMAND_TARGET_NAMESPACE, help.ShortName), help);
 
-                SupportForumMenu to_support = new SupportForumMenu(dte, _addIn);
-                to_support.AddCommand();
-                menus.Add(String.Format("{0}.{1}", SSMS_COMMAND_TARGET_NAMESPACE, to_support.ShortName), to_support);
+                SupportForumMenu supportForum = new SupportForumMenu(dte, _addIn);
+                supportForum.AddCommand();
+                menus.Add(String.Format("{0}.{1}", SSMS_COMMAND_TARGET_NAMESPACE, supportForum.ShortName), supportForum);
 
-                DiffExecution to_diff = new DiffExecution(dte, _addIn);
-                to_diff.AddCommand();
-                menus.Add(String.Format("{0}.{1}", SSMS_COMMAND_TARGET_NAMESPACE, to_diff.ShortName), to_diff);
+                DiffExecution diffExecution = new DiffExecution(dte, _addIn);
+                diffExecution.AddCommand();
+                menus.Add(String.Format("{0}.{1}", SSMS_COMMAND_TARGET_NAMESPACE, diffExecution.ShortName), diffExecution);
 
                 
             }
@@ -798,9 +797,8 @@ namespace SelsaRen.DataDiff.Ssms {
         {
             // A null username means integrated security, so SQL credentials are passed only when a
             // login name exists.
-            SelsaRen.Common.Db.CurrentSession tempDatabase = new global::SelsaRen.Common.Db.CurrentSession(nodeParser.Server, nodeParser.Database,
+            return new SelsaRen.Common.Db.CurrentSession(nodeParser.Server, nodeParser.Database,
                                        nodeParser.Username == null, nodeParser.Username, nodeParser.Password, nodeParser.StoreEncyptedPassword);
-            return tempDatabase;
         }
 
         /// <summary>
@@ -921,7 +919,7 @@ namespace SelsaRen.DataDiff.Ssms {
         /// <summary>
         /// Delegate for closing the Connect To dialog.
         /// </summary>
-        public delegate void CloseConnectToDialogDialog();
+        public delegate void CloseConnectToDialogDelegate();
 
         /// <summary>
         /// Delegate for connecting to a server.
