@@ -412,7 +412,6 @@ namespace SelsaRen.Diff.Integration.UI.Controls.Compare
 
 		public void LoadSubOptions(bool restoreLastDbs)
 		{
-            bool restore = restoreLastDbs;
 			// Going through the property pushes the project value to the checkbox and both sub
 			// controls in one step.
 			this.ShowSystemDatabase = Commons.Tp.Options.CommonGeneral.ShowSystemDatabase;
@@ -421,10 +420,10 @@ namespace SelsaRen.Diff.Integration.UI.Controls.Compare
             // says. For example, false with an existing project still passes true to both sub
             // controls.
             if (Commons.RootDiffProject.IsExists)
-                restore = true;
+                restoreLastDbs = true;
 
-            this.axConnectToDB1.LoadOptions(Commons.Tp.Database1.DatabaseInfo, restore, true);
-            this.axConnectToDB2.LoadOptions(Commons.Tp.Database2.DatabaseInfo, restore, true);
+            this.axConnectToDB1.LoadOptions(Commons.Tp.Database1.DatabaseInfo, restoreLastDbs, true);
+            this.axConnectToDB2.LoadOptions(Commons.Tp.Database2.DatabaseInfo, restoreLastDbs, true);
 		}
 
 		#endregion
