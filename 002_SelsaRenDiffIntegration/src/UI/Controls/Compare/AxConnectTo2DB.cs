@@ -685,11 +685,11 @@ namespace SelsaRen.Diff.Integration.UI.Controls.Compare
         {
             // A focused child that supports help shows its own topic. Otherwise the general data
             // source topic is shown.
-            ISupportHelp shell = this.ActiveControl as ISupportHelp;
-            if (shell == null)
+            ISupportHelp helpControl = this.ActiveControl as ISupportHelp;
+            if (helpControl == null)
                 SelsaRen.Common.Misc.ProductHelp.ShowTopic("Set_up_Data_Sources.htm");
             else 
-                shell.ShowHelp();
+                helpControl.ShowHelp();
         }
 
         #endregion
