@@ -1164,7 +1164,7 @@ namespace SelsaRen.Diff.Integration.UI.Controls.Compare
         }
 
         DatabaseMetadataCatalog dbCatalog = null;
-        internal void SetMetadataCatatalog(DatabaseMetadataCatalog catalog)
+        internal void SetMetadataCatalog(DatabaseMetadataCatalog catalog)
         {
             dbCatalog = catalog;
             if (null != dbCatalog)
