@@ -26,8 +26,8 @@ namespace SelsaRen.Diff.Integration
             Logger.LogFolder = GetSettingsFolder();
             //50 MB
             Logger.MaxLogSize = 50 * 1024 * 1024;
-            // Level 0 means nothing is filtered out.
-            Logger.Level = 0;    //log everything
+            // Debug (level 0) means nothing is filtered out.
+            Logger.Level = LoggingLevel.Debug;    //log everything
         }
 
         /// <summary>
