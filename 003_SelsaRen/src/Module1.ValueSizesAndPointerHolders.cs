@@ -58,16 +58,16 @@ internal partial class Module1
         }
     }
     
-    internal unsafe static SelsaRen.Common.NativeHandle2 CreatePageHandle(
+    internal unsafe static SelsaRen.Common.DatabaseFieldHandle CreateDatabaseFieldHandle(
         boost.NativeField* ptr)
     {
-        // Each call constructs a new NativeHandle2 from ptr, so repeated calls with one pointer
+        // Each call constructs a new DatabaseFieldHandle from ptr, so repeated calls with one pointer
         // yield distinct wrapper objects.
-        return new SelsaRen.Common.NativeHandle2(
+        return new SelsaRen.Common.DatabaseFieldHandle(
             ptr);
     }
 
-    internal unsafe static SelsaRen.Common.FieldFactoryHandle CreateFieldHandle(
+    internal unsafe static SelsaRen.Common.FieldFactoryHandle CreateFieldFactoryHandle(
         SelsaRen.Log.FieldFactory* ptr)
     {
         // Each call constructs a new FieldFactoryHandle from ptr, so repeated calls yield distinct

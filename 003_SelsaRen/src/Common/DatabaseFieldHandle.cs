@@ -5,7 +5,7 @@ using SelsaRen.EngineCore;
 
 namespace SelsaRen.Common
 {
-    public partial class NativeHandle2
+    public partial class DatabaseFieldHandle
         : IDisposable
     {
 			private unsafe boost.NativeField* m_ptr;
