@@ -84,7 +84,7 @@ internal partial class Module1
         return *(SelsaRen.EngineCore.NativeTableDataReader**)data;
     }
 
-    internal static unsafe SelsaRen.Common.RowValueHandle CreateCommonAut(boost.RowValue* value)
+    internal static unsafe SelsaRen.Common.RowValueHandle CreateRowValueHandle(boost.RowValue* value)
     {
         return new SelsaRen.Common.RowValueHandle(value);
     }
@@ -1045,7 +1045,7 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe SelsaRen.Common.NativeOperationHandle CreateCommonAle(boost.LogRecord* record)
+    internal static unsafe SelsaRen.Common.NativeOperationHandle CreateNativeOperationHandle(boost.LogRecord* record)
     {
         return new SelsaRen.Common.NativeOperationHandle(record);
     }
