@@ -9,25 +9,25 @@ namespace SelsaRen.Common
 
         /// <summary>
         /// With true, the native object is released and m_ptr is cleared, so calling Dispose again
-        /// does nothing. With false, only zvo runs.
+        /// does nothing. With false, only ReleaseNative runs.
         /// </summary>
-        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool a)
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (a)
+            if (disposing)
             {
-                boost.NativeBinaryData* b = m_ptr;
-                if (b != null)
+                boost.NativeBinaryData* ptr = m_ptr;
+                if (ptr != null)
                 {
-                    // rab must run before delete, because b is invalid once its memory has been
-                    // freed.
-                    global::Module1.rab(b);
-                    global::Module1.delete((void*)b);
+                    // DestroyNativeBinaryData must run before delete, because ptr is invalid once its
+                    // memory has been freed.
+                    global::Module1.DestroyNativeBinaryData(ptr);
+                    global::Module1.delete((void*)ptr);
                 }
                 m_ptr = null;
             }
             else
             {
-                zvo();
+                ReleaseNative();
             }
         }
 

@@ -54,7 +54,7 @@ namespace SelsaRen.Common
 				boost.NativeField* field = m_ptr;
 				if (field != null)
 				{
-					Module1.rob(field);
+					Module1.DestroyNativeField(field);
 					Module1.delete(field);
 				}
 				// Cleared so a repeated Dispose call skips the release calls.
@@ -62,7 +62,7 @@ namespace SelsaRen.Common
 			}
 			else
 			{
-				zvq();
+				ReleaseNative();
 			}
 		}
 
