@@ -58,19 +58,9 @@ namespace SelsaRen.Common
         {
             get
             {
-                int a;
-                boost.NativeBinaryData* b = m_ptr;
                 // True when m_ptr is null, which is the case after Dispose, or when the stored
                 // pointer is zero.
-                if (b != null && *(long*)b != 0)
-                {
-                    a = 0;
-                }
-                else
-                {
-                    a = 1;
-                }
-                return (byte)a != 0;
+                return m_ptr == null || *(long*)m_ptr == 0;
             }
         }
     }
