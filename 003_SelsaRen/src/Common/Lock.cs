@@ -81,7 +81,7 @@ namespace SelsaRen.Common
         {
             // TryLocked is never stored as the state, so IsLocked and IsUnlocked are always
             // opposites.
-            get { return (LockState.Locked == m_state) ? true : false; }
+            get { return LockState.Locked == m_state; }
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace SelsaRen.Common
         /// </summary>
         public bool IsUnlocked
         {
-            get { return (LockState.Unlocked == m_state) ? true : false; }
+            get { return LockState.Unlocked == m_state; }
         }
 
         /// <summary>
@@ -109,9 +109,7 @@ namespace SelsaRen.Common
             // The caller must hold the monitor, or Monitor throws SynchronizationLockException.
             // There is no timeout, and on return the monitor is held again, so the state stays
             // Locked.
-            bool wait = Monitor.Wait(m_monitor);
-
-            return wait;
+            return Monitor.Wait(m_monitor);
         }
 
         /// <summary>
@@ -172,8 +170,6 @@ namespace SelsaRen.Common
         {
             if (LockState.Locked != m_state)
             {
-                Debug.Assert(true);
-
                 // TryEnter without a timeout returns at once instead of waiting.
                 if (Monitor.TryEnter(m_monitor))
                 {
