@@ -21,9 +21,9 @@ namespace SelsaRen.Common
             private OneOnOneBoundedBuffer<T1> m_oBuffer;
             private T1 m_objCurrent;
 
-            public BufferEnumerator(OneOnOneBoundedBuffer<T1> others)
+            public BufferEnumerator(OneOnOneBoundedBuffer<T1> buffer)
             {
-                m_oBuffer = others;
+                m_oBuffer = buffer;
             }
 
             public T1 GenericCurrent { get { return m_objCurrent; } }

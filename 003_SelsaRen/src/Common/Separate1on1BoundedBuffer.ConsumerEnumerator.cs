@@ -11,7 +11,7 @@ namespace SelsaRen.Common
         #region Consumer
         public partial class Consumer : IEnumerable<T>
         {
-            #region LoopingEnumerator
+            #region ConsumerEnumerator
 
             private class ConsumerEnumerator : IEnumerator<T>
             {
@@ -19,9 +19,9 @@ namespace SelsaRen.Common
                 private Separate1on1BoundedBuffer<T>.Consumer m_theConsumer;
                 private T m_objCurrent;
 
-                public ConsumerEnumerator(Separate1on1BoundedBuffer<T>.Consumer others)
+                public ConsumerEnumerator(Separate1on1BoundedBuffer<T>.Consumer consumer)
                 {
-                    m_theConsumer = others;
+                    m_theConsumer = consumer;
                 }
 
                 public T GenericCurrent { get { return m_objCurrent; } }
