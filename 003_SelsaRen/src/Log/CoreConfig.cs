@@ -144,7 +144,7 @@ namespace SelsaRen.Log
         {
             using (Lock l = new Lock(s_monitor))
             {
-                global::Module1.osr = disableSscLess;
+                global::Module1.DisableSscLess = disableSscLess;
             }
         }
 
