@@ -36,12 +36,12 @@ namespace SelsaRen.Log
         /// <summary>
         /// The constructor which sets the reference to the factory.
         /// </summary>
-        /// <param name="reflector">The reference to the employing factory.</param>
-        public unsafe FieldFactoryWorker(FieldFactory* reflector)
+        /// <param name="factory">The reference to the employing factory.</param>
+        public unsafe FieldFactoryWorker(FieldFactory* factory)
         {
             // The worker only stores this factory pointer; it neither creates nor frees it, so the
             // factory must outlive every use of this worker.
-            m_factory = reflector;
+            m_factory = factory;
         }
 
         /// <summary>
@@ -280,10 +280,10 @@ namespace SelsaRen.Log
             // ObriTix internally cares its money values in a proprietary format:
             // money values are kept as integral by ObriTix's engine, that is, multiplied by 10,000
             // try to get the 4 digit precision.
-            int decimalExponent = 10000;
+            int moneyScale = 10000;
             // Decimal division is exact here. For example, 123456 becomes 12.3456 and -50000
             // becomes -5. If the result is outside the SqlMoney range, the constructor throws.
-            SqlMoney money = new SqlMoney((decimal)value / (decimal)decimalExponent);
+            SqlMoney money = new SqlMoney((decimal)value / moneyScale);
 
             // The scaled value is stored, not the raw integer, so comparisons and text output work
             // on the real amount.
