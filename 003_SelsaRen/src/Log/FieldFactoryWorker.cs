@@ -315,7 +315,7 @@ namespace SelsaRen.Log
         /// Visits the field with SQL_VARIANT type
         /// </summary>
         /// <param name="value">Field with the SQL_VARIANT value</param>
-        public unsafe void Visit(bpz* value)
+        public unsafe void Visit(SqlVariant* value)
         {
             // Variant values are routed to the partial method that builds the variant field from
             // the unmanaged value.
