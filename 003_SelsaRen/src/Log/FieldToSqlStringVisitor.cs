@@ -42,7 +42,7 @@ namespace SelsaRen.Log
 
         #endregion
 
-        #region IFieldValueVisitor methods
+        #region IFieldVisitor methods
 
         /// <summary>
         /// The XML text goes through the same preparation as string columns, using the column's
@@ -87,8 +87,7 @@ namespace SelsaRen.Log
             {
                 string format;//examples: yyyyMMdd, yyyyMMdd HH:mm:ss or yyyyMMdd HH:mm:ss.ffff
 
-                System.Data.SqlTypes.SqlDateTime sqlDateTime = field.Value;
-                DateTime value = sqlDateTime.Value;
+                DateTime value = dateTime.Value;
                 IColumn column = field.Column;
                 // Date columns use the date-only format, so any time part of the value is dropped.
                 if (column.Type == DatabaseFieldType.Date)

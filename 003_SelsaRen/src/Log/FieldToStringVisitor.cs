@@ -402,7 +402,7 @@ namespace SelsaRen.Log
         /// <returns>Returns custom format</returns>
         protected static string GetDateTimeOffsetIsoFormat(int scale)
         {
-            return GetDateTimeFormatByScale(DATE_TIME_OFFSET_ISO_FORMAT_BY_SCALE, scale); ;
+            return GetDateTimeFormatByScale(DATE_TIME_OFFSET_ISO_FORMAT_BY_SCALE, scale);
         }
     }
 }
