@@ -25,7 +25,7 @@ namespace SelsaRen.Log
         public IEngineServerTransportProtocol_MessageReceivedHandler OnMessageReceived;
         private IEngineServerTransportProtocol m_serverTransportProtocol;
         string m_sharedMemoryKey;
-        private readonly SelsaRen.Common.aye m_sharedMemProtocol;
+        private readonly SelsaRen.Common.NativeHandle m_sharedMemProtocol;
 
         /// <summary>
         /// Counter that serves to indicate how many times Client app did not get a response from ServerApp within the timeout.
@@ -44,7 +44,7 @@ namespace SelsaRen.Log
         /// <param name="stateInfo">Passed as an argument, automatically by the .NET framework.
         /// This is the object that was passed as an argument to System.Threading.Timer.
         /// </param>
-        private unsafe void SkipHeartBeat(Object stateInfo)
+        private unsafe void CheckHeartBeat(Object stateInfo)
         {
             // Slot 3 of the shared memory acts as the heartbeat flag. The server sets it to a
             // nonzero value, and this timer callback consumes it.
@@ -52,7 +52,7 @@ namespace SelsaRen.Log
             {
                 // Clearing the flag means the next tick sees a nonzero value only if the server
                 // wrote it again.
-                global::Module1.WriteSharedMemFooter(m_sharedMemProtocol.Ptr, 3u, 0L);
+                global::Module1.WriteSharedMemLong(m_sharedMemProtocol.Ptr, 3u, 0L);
                 // The count resets on every beat that is seen, so it only counts misses in a row.
                 m_consecutiveServerHeartbeatFailures = 0;
             }
@@ -77,7 +77,7 @@ namespace SelsaRen.Log
             // protocol is freed only when Dispose is called explicitly.
             if (disposing)
             {
-                ((IDisposable)m_sharedMemProtocol).Dispose();
+                m_sharedMemProtocol.Dispose();
             }
         }
 
