@@ -42,8 +42,7 @@ namespace SelsaRen.Log
                 }
                 finally
                 {
-                    IDisposable controlProtocol = m_controlProtocol;
-                    controlProtocol.Dispose();
+                    m_controlProtocol.Dispose();
                 }
                 return;
             }
