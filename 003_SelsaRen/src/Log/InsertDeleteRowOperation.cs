@@ -84,8 +84,7 @@ namespace SelsaRen.Log
         /// </summary>
         protected override bool IsInitializedDirty()
         {
-            bool retVal = m_coreOperation == null;
-            return retVal;
+            return m_coreOperation == null;
         }
 
         protected override void LazyInitializationNoLock()

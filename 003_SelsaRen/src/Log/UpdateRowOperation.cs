@@ -90,8 +90,7 @@ namespace SelsaRen.Log
         /// </summary>
         protected override bool IsInitializedDirty()
         {
-            bool retVal = m_coreOperation == null && m_columnIds != null;
-            return retVal;
+            return m_coreOperation == null && m_columnIds != null;
         }
 
         protected override void LazyInitializationNoLock()
