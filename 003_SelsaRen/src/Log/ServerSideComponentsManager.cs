@@ -137,7 +137,7 @@ namespace SelsaRen.Log
                 // same relative place they take on install.
                 UpdatePermissions(userName, domainName, userPassword);
 
-                UninstallServereHelperWithServerLogon(userName, domainName, userPassword);
+                UninstallServerHelperWithServerLogon(userName, domainName, userPassword);
 
                 //uninstall the SelsaRenServerSideAuditor
                 UninstallServerSideAuditor();
