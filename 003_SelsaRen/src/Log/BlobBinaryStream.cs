@@ -44,7 +44,7 @@ namespace SelsaRen.Log
 				get { return m_owner; }
 			}
 
-			public int Read(byte[] a, int b, long c, int d)
+			public int Read(byte[] buffer, int bufferOffset, long position, int count)
 			{
 				return 0;
 			}
@@ -460,12 +460,12 @@ namespace SelsaRen.Log
 			return m_position;
 		}
 
-		public override sealed void SetLength(long a)
+		public override sealed void SetLength(long value)
 		{
 			throw new NotImplementedException("The method or operation is not implemented.");
 		}
 
-		public override sealed void Write(byte[] a, int b, int c)
+		public override sealed void Write(byte[] buffer, int offset, int count)
 		{
 			throw new NotImplementedException("The method or operation is not implemented.");
 		}
