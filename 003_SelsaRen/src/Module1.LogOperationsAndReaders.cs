@@ -166,7 +166,7 @@ internal partial class Module1
 		return (Page*)(*(long*)l);
 	}
 
-	internal unsafe static std.WideString* ReadEbPointer(boost.cdq* p)
+	internal unsafe static std.WideString* ReadWideStringPointer(boost.cdq* p)
 	{
 		return (std.WideString*)(*(long*)p);
 	}

@@ -348,7 +348,7 @@ internal partial class Module1
         return comparer;
     }
 
-    internal static unsafe std.WideString* ReturnEb(std.WideString* value)
+    internal static unsafe std.WideString* ReturnWideString(std.WideString* value)
     {
         return value;
     }

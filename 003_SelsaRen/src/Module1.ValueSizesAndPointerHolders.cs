@@ -134,7 +134,7 @@ internal partial class Module1
         return new bool();
     }
 
-    internal unsafe static ulong GetSerializedSizeAv(
+    internal unsafe static ulong GetSerializedSizeStringRef(
         std.StringRef* t)
     {
         // Passes t on unchanged. The result is whatever GetNarrowStringSize reports, not a fixed
@@ -145,7 +145,7 @@ internal partial class Module1
     [return: MarshalAs(
         unmanagedType: UnmanagedType.U1
         )]
-    internal unsafe static bool IsStdAvEmpty(
+    internal unsafe static bool IsStringRefEmpty(
         std.StringRef* a)
     {
         return new bool();
@@ -301,7 +301,7 @@ internal partial class Module1
         return new bool();
     }
 
-    internal unsafe static ulong GetSerializedSizeEb(
+    internal unsafe static ulong GetSerializedSizeWideString(
         std.WideString* t)
     {
         // Passes t on unchanged. The result comes from GetWideStringSize rather than a constant.
@@ -311,7 +311,7 @@ internal partial class Module1
     [return: MarshalAs(
         unmanagedType: UnmanagedType.U1
         )]
-    internal unsafe static bool IsStdEbEmpty(
+    internal unsafe static bool IsWideStringEmpty(
         std.WideString* a)
     {
         return new bool();

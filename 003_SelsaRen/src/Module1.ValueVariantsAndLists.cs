@@ -79,44 +79,44 @@ internal partial class Module1 {
 	/// <summary>
 	/// Follows the same in-place versus stored-pointer rule, keyed on the sign of internal_which.
 	/// </summary>
-	internal static unsafe std.WideString* GetEbFromStorage(int internal_which, boost.detail.variant.caj* visitor, void* storage, std.WideString* value, boost.mpl.IndexArg index) {
+	internal static unsafe std.WideString* GetWideStringFromStorage(int internal_which, boost.detail.variant.caj* visitor, void* storage, std.WideString* value, boost.mpl.IndexArg index) {
 		if (internal_which >= 0) {
 			return (std.WideString*)storage;
 		}
 		return *(std.WideString**)storage;
 	}
 
-	internal static unsafe std.WideString* NullEbFromTextPointerStorage(int internal_which, boost.detail.variant.caj* visitor, void* storage, SelsaRen.EngineCore.textptr* value, boost.mpl.IndexArg index) {
+	internal static unsafe std.WideString* NullWideStringFromTextPointerStorage(int internal_which, boost.detail.variant.caj* visitor, void* storage, SelsaRen.EngineCore.textptr* value, boost.mpl.IndexArg index) {
 		return null;
 	}
 
-	internal static unsafe std.WideString* NullEb() {
+	internal static unsafe std.WideString* NullWideString() {
 		return null;
 	}
 
-	internal static unsafe SelsaRen.EngineCore.textptr* NullTextPointerFromEbStorage(int internal_which, boost.detail.variant.cai* visitor, void* storage, std.WideString* value, boost.mpl.IndexArg index) {
+	internal static unsafe SelsaRen.EngineCore.textptr* NullTextPointerFromWideStringStorage(int internal_which, boost.detail.variant.cai* visitor, void* storage, std.WideString* value, boost.mpl.IndexArg index) {
 		return null;
 	}
 
 	/// <summary>
 	/// Follows the same in-place versus stored-pointer rule, keyed on the sign of internal_which.
 	/// </summary>
-	internal static unsafe std.StringRef* GetAvFromStorage(int internal_which, boost.detail.variant.cak* visitor, void* storage, std.StringRef* value, boost.mpl.IndexArg index) {
+	internal static unsafe std.StringRef* GetStringRefFromStorage(int internal_which, boost.detail.variant.cak* visitor, void* storage, std.StringRef* value, boost.mpl.IndexArg index) {
 		if (internal_which >= 0) {
 			return (std.StringRef*)storage;
 		}
 		return *(std.StringRef**)storage;
 	}
 
-	internal static unsafe std.StringRef* NullAvFromTextPointerStorage(int internal_which, boost.detail.variant.cak* visitor, void* storage, SelsaRen.EngineCore.textptr* value, boost.mpl.IndexArg index) {
+	internal static unsafe std.StringRef* NullStringRefFromTextPointerStorage(int internal_which, boost.detail.variant.cak* visitor, void* storage, SelsaRen.EngineCore.textptr* value, boost.mpl.IndexArg index) {
 		return null;
 	}
 
-	internal static unsafe std.StringRef* NullAv() {
+	internal static unsafe std.StringRef* NullStringRef() {
 		return null;
 	}
 
-	internal static unsafe SelsaRen.EngineCore.textptr* NullTextPointerFromAvStorage(int internal_which, boost.detail.variant.cai* visitor, void* storage, std.StringRef* value, boost.mpl.IndexArg index) {
+	internal static unsafe SelsaRen.EngineCore.textptr* NullTextPointerFromStringRefStorage(int internal_which, boost.detail.variant.cai* visitor, void* storage, std.StringRef* value, boost.mpl.IndexArg index) {
 		return null;
 	}
 
@@ -181,23 +181,23 @@ internal partial class Module1 {
 		return *(SelsaRen.EngineCore.textptr**)operand;
 	}
 
-	internal static unsafe std.WideString* CopyEbOperand(boost.detail.variant.caj* visitor, std.WideString* operand, int index) {
+	internal static unsafe std.WideString* CopyWideStringOperand(boost.detail.variant.caj* visitor, std.WideString* operand, int index) {
 		return operand;
 	}
 
-	internal static unsafe std.WideString* LoadEbFromOperand(boost.detail.variant.caj* visitor, boost.detail.variant.bpc* operand, int index) {
+	internal static unsafe std.WideString* LoadWideStringFromOperand(boost.detail.variant.caj* visitor, boost.detail.variant.bpc* operand, int index) {
 		return *(std.WideString**)operand;
 	}
 
-	internal static unsafe std.WideString* NullEbFromTextPointerOperand(boost.detail.variant.caj* visitor, SelsaRen.EngineCore.textptr* operand, int index) {
+	internal static unsafe std.WideString* NullWideStringFromTextPointerOperand(boost.detail.variant.caj* visitor, SelsaRen.EngineCore.textptr* operand, int index) {
 		return null;
 	}
 
-	internal static unsafe std.WideString* NullEbFromOperand(boost.detail.variant.caj* visitor, boost.detail.variant.bhu* operand, int index) {
+	internal static unsafe std.WideString* NullWideStringFromOperand(boost.detail.variant.caj* visitor, boost.detail.variant.bhu* operand, int index) {
 		return null;
 	}
 
-	internal static unsafe SelsaRen.EngineCore.textptr* NullTextPointerFromEbOperand(boost.detail.variant.cai* visitor, std.WideString* operand, int index) {
+	internal static unsafe SelsaRen.EngineCore.textptr* NullTextPointerFromWideStringOperand(boost.detail.variant.cai* visitor, std.WideString* operand, int index) {
 		return null;
 	}
 
@@ -205,23 +205,23 @@ internal partial class Module1 {
 		return null;
 	}
 
-	internal static unsafe std.StringRef* CopyAvOperand(boost.detail.variant.cak* visitor, std.StringRef* operand, int index) {
+	internal static unsafe std.StringRef* CopyStringRefOperand(boost.detail.variant.cak* visitor, std.StringRef* operand, int index) {
 		return operand;
 	}
 
-	internal static unsafe std.StringRef* LoadAvFromOperand(boost.detail.variant.cak* visitor, boost.detail.variant.bpd* operand, int index) {
+	internal static unsafe std.StringRef* LoadStringRefFromOperand(boost.detail.variant.cak* visitor, boost.detail.variant.bpd* operand, int index) {
 		return *(std.StringRef**)operand;
 	}
 
-	internal static unsafe std.StringRef* NullAvFromTextPointerOperand(boost.detail.variant.cak* visitor, SelsaRen.EngineCore.textptr* operand, int index) {
+	internal static unsafe std.StringRef* NullStringRefFromTextPointerOperand(boost.detail.variant.cak* visitor, SelsaRen.EngineCore.textptr* operand, int index) {
 		return null;
 	}
 
-	internal static unsafe std.StringRef* NullAvFromOperand(boost.detail.variant.cak* visitor, boost.detail.variant.bhu* operand, int index) {
+	internal static unsafe std.StringRef* NullStringRefFromOperand(boost.detail.variant.cak* visitor, boost.detail.variant.bhu* operand, int index) {
 		return null;
 	}
 
-	internal static unsafe SelsaRen.EngineCore.textptr* NullTextPointerFromAvOperand(boost.detail.variant.cai* visitor, std.StringRef* operand, int index) {
+	internal static unsafe SelsaRen.EngineCore.textptr* NullTextPointerFromStringRefOperand(boost.detail.variant.cai* visitor, std.StringRef* operand, int index) {
 		return null;
 	}
 
@@ -261,11 +261,11 @@ internal partial class Module1 {
 		return operand;
 	}
 
-	internal static unsafe std.WideString* ReturnEb(boost.detail.variant.bzz* visitor, std.WideString* operand) {
+	internal static unsafe std.WideString* ReturnWideString(boost.detail.variant.bzz* visitor, std.WideString* operand) {
 		return operand;
 	}
 
-	internal static unsafe std.StringRef* ReturnAv(boost.detail.variant.caa* visitor, std.StringRef* operand) {
+	internal static unsafe std.StringRef* ReturnStringRef(boost.detail.variant.caa* visitor, std.StringRef* operand) {
 		return operand;
 	}
 
@@ -281,19 +281,19 @@ internal partial class Module1 {
 		return null;
 	}
 
-	internal static unsafe std.WideString* NullEbFromTextPointerPair(boost.detail.variant.bzz* visitor, SelsaRen.EngineCore.textptr* operand) {
+	internal static unsafe std.WideString* NullWideStringFromTextPointerPair(boost.detail.variant.bzz* visitor, SelsaRen.EngineCore.textptr* operand) {
 		return null;
 	}
 
-	internal static unsafe SelsaRen.EngineCore.textptr* NullTextPointerFromEbPair(boost.detail.variant.bzy* visitor, std.WideString* operand) {
+	internal static unsafe SelsaRen.EngineCore.textptr* NullTextPointerFromWideStringPair(boost.detail.variant.bzy* visitor, std.WideString* operand) {
 		return null;
 	}
 
-	internal static unsafe std.StringRef* NullAvFromTextPointerPair(boost.detail.variant.caa* visitor, SelsaRen.EngineCore.textptr* operand) {
+	internal static unsafe std.StringRef* NullStringRefFromTextPointerPair(boost.detail.variant.caa* visitor, SelsaRen.EngineCore.textptr* operand) {
 		return null;
 	}
 
-	internal static unsafe SelsaRen.EngineCore.textptr* NullTextPointerFromAvPair(boost.detail.variant.bzy* visitor, std.StringRef* operand) {
+	internal static unsafe SelsaRen.EngineCore.textptr* NullTextPointerFromStringRefPair(boost.detail.variant.bzy* visitor, std.StringRef* operand) {
 		return null;
 	}
 
@@ -336,7 +336,7 @@ internal partial class Module1 {
 		return copier;
 	}
 
-	internal static unsafe std.WideString* ReturnEbOptional(boost.optional_detail.beu* holder, std.WideString* p, boost.mpl.IndexArg index) {
+	internal static unsafe std.WideString* ReturnWideStringOptional(boost.optional_detail.beu* holder, std.WideString* p, boost.mpl.IndexArg index) {
 		return p;
 	}
 
@@ -827,7 +827,7 @@ internal partial class Module1 {
 		return (std.nk._Node**)_Pnode;
 	}
 
-	internal static unsafe std.WideString* AsEbFromMm(std.mm* _Val) {
+	internal static unsafe std.WideString* AsWideStringFromMm(std.mm* _Val) {
 		return (std.WideString*)_Val;
 	}
 
