@@ -10,10 +10,9 @@ internal partial class Module1
         boost.Blob48B* a)
     {
         // Only the first four bytes of the blob are read, as a signed int, and the remaining bytes
-        // never affect the result. The IntPtr round trip gives back the same int in 32- and 64-bit
-        // processes, so the result is just that int's sign bit. For example, 0x80000000 gives true
-        // and 0x7FFFFFFF gives false.
-        return new IntPtr(value: *(int*)a).ToInt32() < 0;
+        // never affect the result: the result is just that int's sign bit. For example, 0x80000000
+        // gives true and 0x7FFFFFFF gives false.
+        return *(int*)a < 0;
     }
 
     [return: MarshalAs(
@@ -24,7 +23,7 @@ internal partial class Module1
     {
         // Same test as IsNegativeHandleA: only the sign of the first four bytes, read as an int,
         // counts.
-        return new IntPtr(value: *(int*)a).ToInt32() < 0;
+        return *(int*)a < 0;
     }
 
     [return: MarshalAs(
@@ -34,7 +33,7 @@ internal partial class Module1
         boost.Blob32A* a)
     {
         // Same test as IsNegativeHandleA, applied to the first four bytes of this blob type.
-        return new IntPtr(value: *(int*)a).ToInt32() < 0;
+        return *(int*)a < 0;
     }
 
     /// <summary>
@@ -46,7 +45,7 @@ internal partial class Module1
     {
         // When both pointers name the same bool, nothing is written. Two null pointers compare
         // equal and are left alone, but a single null pointer is dereferenced.
-        if (new IntPtr(value: (void*)_Left) != new IntPtr(value: (void*)_Right))
+        if (_Left != _Right)
         {
           // Both sides are read as raw bytes. The left slot receives the right byte unchanged,
           // while the right slot receives a normalised bool, so any non-zero byte becomes true
@@ -96,10 +95,10 @@ internal partial class Module1
     internal unsafe static bool IsInt64Empty(
         long* a)
     {
-        // Always false (new bool() is false), and the argument is not read, so null is accepted.
+        // Always false, and the argument is not read, so null is accepted.
         // Every Is...Empty method in this class has the same body, so no value of these types is
         // ever reported empty.
-        return new bool();
+        return false;
     }
 
     [return: MarshalAs(
@@ -108,7 +107,7 @@ internal partial class Module1
     internal unsafe static bool IsBinaryDataEmpty2(
         SelsaRen.Common.BinaryData* a)
     {
-        return new bool();
+        return false;
     }
 
     internal unsafe static ulong GetSizeOfBool(
@@ -131,7 +130,7 @@ internal partial class Module1
     internal unsafe static bool IsBoolEmpty(
         bool* a)
     {
-        return new bool();
+        return false;
     }
 
     internal unsafe static ulong GetSerializedSizeStringRef(
@@ -148,7 +147,7 @@ internal partial class Module1
     internal unsafe static bool IsStringRefEmpty(
         std.StringRef* a)
     {
-        return new bool();
+        return false;
     }
 
     internal unsafe static ulong GetSizeOfDate(
@@ -170,7 +169,7 @@ internal partial class Module1
     internal unsafe static bool IsDateEmpty(
         SelsaRen.EngineCore.Date* a)
     {
-        return new bool();
+        return false;
     }
 
     internal unsafe static ulong GetSizeOfDateTime(
@@ -192,7 +191,7 @@ internal partial class Module1
     internal unsafe static bool IsDateTimeEmpty(
         SelsaRen.EngineCore.DateTime* a)
     {
-        return new bool();
+        return false;
     }
 
     [return: MarshalAs(
@@ -201,7 +200,7 @@ internal partial class Module1
     internal unsafe static bool IsDateTime2Empty(
         SelsaRen.EngineCore.DateTime2* a)
     {
-        return new bool();
+        return false;
     }
 
     [return: MarshalAs(
@@ -210,7 +209,7 @@ internal partial class Module1
     internal unsafe static bool IsDateTimeOffsetEmpty(
         SelsaRen.EngineCore.DateTimeOffset* a)
     {
-        return new bool();
+        return false;
     }
 
     [return: MarshalAs(
@@ -219,7 +218,7 @@ internal partial class Module1
     internal unsafe static bool IsDecimalEmpty(
         SelsaRen.EngineCore.Decimal* a)
     {
-        return new bool();
+        return false;
     }
 
     internal unsafe static ulong GetSizeOfDouble(
@@ -241,7 +240,7 @@ internal partial class Module1
     internal unsafe static bool IsDoubleEmpty(
         double* a)
     {
-        return new bool();
+        return false;
     }
 
     internal unsafe static ulong GetSerializedSizeEa(
@@ -269,7 +268,7 @@ internal partial class Module1
     internal unsafe static bool IsInt32Empty(
         int* a)
     {
-        return new bool();
+        return false;
     }
 
     [return: MarshalAs(
@@ -298,7 +297,7 @@ internal partial class Module1
     internal unsafe static bool IsDetailLongKeyEmpty(
         SelsaRen.EngineCore.detail.DetailLongKey* a)
     {
-        return new bool();
+        return false;
     }
 
     internal unsafe static ulong GetSerializedSizeWideString(
@@ -314,7 +313,7 @@ internal partial class Module1
     internal unsafe static bool IsWideStringEmpty(
         std.WideString* a)
     {
-        return new bool();
+        return false;
     }
 
     internal unsafe static ulong GetSerializedSizeBnb(
@@ -342,7 +341,7 @@ internal partial class Module1
     internal unsafe static bool IsSingleEmpty(
         float* a)
     {
-        return new bool();
+        return false;
     }
 
     internal unsafe static ulong GetSizeOfSmallDateTime(
@@ -364,7 +363,7 @@ internal partial class Module1
     internal unsafe static bool IsSmallDateTimeEmpty(
         SelsaRen.EngineCore.SmallDateTime* a)
     {
-        return new bool();
+        return false;
     }
 
     internal unsafe static ulong GetSizeOfInt16(
@@ -386,7 +385,7 @@ internal partial class Module1
     internal unsafe static bool IsInt16Empty(
         short* a)
     {
-        return new bool();
+        return false;
     }
 
     [return: MarshalAs(
@@ -415,7 +414,7 @@ internal partial class Module1
     internal unsafe static bool IsDetailIntKeyEmpty(
         SelsaRen.EngineCore.detail.DetailIntKey* a)
     {
-        return new bool();
+        return false;
     }
 
     internal unsafe static ulong GetSerializedSizeSqlVariant(
@@ -431,7 +430,7 @@ internal partial class Module1
     internal unsafe static bool IsSqlVariantEmpty(
         SelsaRen.EngineCore.SqlVariant* a)
     {
-        return new bool();
+        return false;
     }
 
     internal unsafe static ulong GetSerializedSizeBnf(
@@ -461,7 +460,7 @@ internal partial class Module1
     internal unsafe static bool IsTimeEmpty(
         SelsaRen.EngineCore.Time* a)
     {
-        return new bool();
+        return false;
     }
 
     internal unsafe static ulong GetSizeOfByte(
@@ -483,7 +482,7 @@ internal partial class Module1
     internal unsafe static bool IsByteEmpty(
         byte* a)
     {
-        return new bool();
+        return false;
     }
 
     internal unsafe static ulong GetSizeOfUniqueIdentifier(
@@ -505,7 +504,7 @@ internal partial class Module1
     internal unsafe static bool IsUniqueIdentifierEmpty(
         SelsaRen.EngineCore.UniqueIdentifier* a)
     {
-        return new bool();
+        return false;
     }
 
     internal unsafe static ulong GetSerializedSizeClrSqlType(
@@ -521,7 +520,7 @@ internal partial class Module1
     internal unsafe static bool IsClrSqlTypeEmpty(
         SelsaRen.EngineCore.ClrSqlType* a)
     {
-        return new bool();
+        return false;
     }
 
     internal unsafe static ulong GetSerializedSizeBng(
@@ -564,8 +563,8 @@ internal partial class Module1
     internal unsafe static void* GetBhpVoidPointer(
         boost.BoostHolderBhp* a)
     {
-        // The IntPtr round trip keeps the address as it is; only the static type changes to void*.
-        return new IntPtr(value: (void*)a).ToPointer();
+        // The address stays as it is; only the static type changes to void*.
+        return (void*)a;
     }
 
     internal unsafe static boost.BoostHolderBvj* PassThroughBvj(
@@ -591,7 +590,7 @@ internal partial class Module1
     internal unsafe static void* GetBnlVoidPointer(
         boost.BoostHolderBnl* a)
     {
-        return new IntPtr(value: (void*)a).ToPointer();
+        return (void*)a;
     }
 
     internal unsafe static Loki.LoaderLock.Initializer* InitializeLoaderLock(
