@@ -567,14 +567,13 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IsOperationTypeTwo(LogOperationType op)
+	internal static bool IsInsertRows(LogOperationType op)
 	{
-		// True only for InsertRows, whatever the method name says.
 		return op == SelsaRen.EngineCore.LogOperationType.InsertRows;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IsOperationTypeTwoOrThree(LogOperationType op)
+	internal static bool IsInsertOrDeleteRows(LogOperationType op)
 	{
 		// True only for InsertRows and DeleteRows. The two Modify types return false.
 		return op == SelsaRen.EngineCore.LogOperationType.InsertRows || op == SelsaRen.EngineCore.LogOperationType.DeleteRows;
