@@ -688,14 +688,14 @@ internal partial class Module1
     {
         if (connection != null)
         {
-            OpenDatabaseConnection(connection);
+            DestroyDatabaseConnection(connection);
             delete(connection);
         }
     }
 
     internal static unsafe void* DeleteDatabaseConnection(SelsaRen.EngineCore.DatabaseConnection* connection, uint flags)
     {
-        OpenDatabaseConnection(connection);
+        DestroyDatabaseConnection(connection);
         if ((flags & 1u) != 0u)
         {
             delete(connection);

@@ -709,12 +709,12 @@ internal partial class Module1 {
 	}
 
 	/// <summary>
-	/// A null pointer is ignored. StartServerSideManager runs before delete, because the object
+	/// A null pointer is ignored. DestroyServerSideManager runs before delete, because the object
 	/// must still be alive when it is called.
 	/// </summary>
 	internal static unsafe void DisposeServerSideManager(SelsaRen.EngineCore.ServerSideManager* x) {
 		if (x != null) {
-			StartServerSideManager(x);
+			DestroyServerSideManager(x);
 			delete((void*)x);
 		}
 	}
@@ -725,7 +725,7 @@ internal partial class Module1 {
 	/// DisposeServerSideManager there is no null check here, so manager must not be null.
 	/// </summary>
 	internal static unsafe void* ReleaseServerSideManager(SelsaRen.EngineCore.ServerSideManager* manager, uint flags) {
-		StartServerSideManager(manager);
+		DestroyServerSideManager(manager);
 		if ((flags & 1u) != 0u) {
 			delete((void*)manager);
 		}
