@@ -22,16 +22,16 @@ namespace SelsaRen.Common
 		/// Copies the native binary data from the second pointer into the first.
 		/// </summary>
 		[SpecialName]
-		unsafe public static void Assign(BinaryData* value0, BinaryData* value1)
+		unsafe public static void Assign(BinaryData* target, BinaryData* source)
 		{
-			Module1.CopyBinaryData(value0, value1);
+			Module1.CopyBinaryData(target, source);
 		}
 		[SpecialName]
-		unsafe public static void Destroy(BinaryData* value0)
+		unsafe public static void Destroy(BinaryData* value)
 		{
 			// Frees the buffer held in the first 8 bytes; the struct must not be used or destroyed
 			// again after this call.
-			Module1.FreeMemory((void*)value0->m_data);
+			Module1.FreeMemory((void*)value->m_data);
 		}
 	}
 }
@@ -50,14 +50,14 @@ namespace SelsaRen.EngineCore
 
 
 		[SpecialName]
-		unsafe public static void Assign(DateTime* value0, DateTime* value1)
+		unsafe public static void Assign(DateTime* target, DateTime* source)
 		{
-			*value0 = *value1;
+			*target = *source;
 		}
 		[SpecialName]
-		unsafe public static void Destroy(DateTime* value0)
+		unsafe public static void Destroy(DateTime* value)
 		{
-			Module1.ResetDateTime(value0);
+			Module1.ResetDateTime(value);
 		}
 	}
 }
@@ -89,14 +89,14 @@ namespace SelsaRen.Common.Win
 
 
 			[SpecialName]
-			unsafe public static void Assign(MappedFile.Offset* value0, MappedFile.Offset* value1)
+			unsafe public static void Assign(MappedFile.Offset* target, MappedFile.Offset* source)
 			{
-				Module1.AssignOffset(value0, value1);
+				Module1.AssignOffset(target, source);
 			}
 			[SpecialName]
-			unsafe public static void Destroy(MappedFile.Offset* value0)
+			unsafe public static void Destroy(MappedFile.Offset* value)
 			{
-				Module1.DestroyOffset(value0);
+				Module1.DestroyOffset(value);
 			}
 		}
 
@@ -151,9 +151,9 @@ namespace std
 
 
 		[SpecialName]
-		unsafe public static void Assign(NativeBlock* value0, NativeBlock* value1)
+		unsafe public static void Assign(NativeBlock* target, NativeBlock* source)
 		{
-			Module1.AssignBlock(value0, value1);
+			Module1.AssignBlock(target, source);
 		}
 	}
 	[NativeCppClass]
@@ -162,7 +162,7 @@ namespace std
 	internal struct NativeCell
 	{
 		[SpecialName]
-		unsafe public static void Assign(NativeCell* value0, NativeCell* value1)
+		unsafe public static void Assign(NativeCell* target, NativeCell* source)
 		{
 		}
 	}
@@ -172,7 +172,7 @@ namespace std
 	internal struct NativeSlot
 	{
 		[SpecialName]
-		unsafe public static void Assign(NativeSlot* value0, NativeSlot* value1)
+		unsafe public static void Assign(NativeSlot* target, NativeSlot* source)
 		{
 		}
 	}
@@ -182,7 +182,7 @@ namespace std
 	internal struct NativeMarker
 	{
 		[SpecialName]
-		unsafe public static void Assign(NativeMarker* value0, NativeMarker* value1)
+		unsafe public static void Assign(NativeMarker* target, NativeMarker* source)
 		{
 		}
 	}
@@ -192,7 +192,7 @@ namespace std
 	internal struct NativeToken
 	{
 		[SpecialName]
-		unsafe public static void Assign(NativeToken* value0, NativeToken* value1)
+		unsafe public static void Assign(NativeToken* target, NativeToken* source)
 		{
 		}
 	}
@@ -202,7 +202,7 @@ namespace std
 	internal struct NativeRecord
 	{
 		[SpecialName]
-		unsafe public static void Assign(NativeRecord* value0, NativeRecord* value1)
+		unsafe public static void Assign(NativeRecord* target, NativeRecord* source)
 		{
 		}
 	}
@@ -212,7 +212,7 @@ namespace std
 	internal struct NativeTag
 	{
 		[SpecialName]
-		unsafe public static void Assign(NativeTag* value0, NativeTag* value1)
+		unsafe public static void Assign(NativeTag* target, NativeTag* source)
 		{
 		}
 	}
@@ -222,7 +222,7 @@ namespace std
 	internal struct NativeValueHolder
 	{
 		[SpecialName]
-		unsafe public static void Assign(NativeValueHolder* value0, NativeValueHolder* value1)
+		unsafe public static void Assign(NativeValueHolder* target, NativeValueHolder* source)
 		{
 		}
 	}
@@ -232,7 +232,7 @@ namespace std
 	internal struct NativeCounter
 	{
 		[SpecialName]
-		unsafe public static void Assign(NativeCounter* value0, NativeCounter* value1)
+		unsafe public static void Assign(NativeCounter* target, NativeCounter* source)
 		{
 		}
 	}
@@ -242,7 +242,7 @@ namespace std
 	internal struct NativeFlag
 	{
 		[SpecialName]
-		unsafe public static void Assign(NativeFlag* value0, NativeFlag* value1)
+		unsafe public static void Assign(NativeFlag* target, NativeFlag* source)
 		{
 		}
 	}
@@ -252,7 +252,7 @@ namespace std
 	internal struct NativeSpan
 	{
 		[SpecialName]
-		unsafe public static void Assign(NativeSpan* value0, NativeSpan* value1)
+		unsafe public static void Assign(NativeSpan* target, NativeSpan* source)
 		{
 		}
 	}
@@ -262,7 +262,7 @@ namespace std
 	internal struct NativeRange
 	{
 		[SpecialName]
-		unsafe public static void Assign(NativeRange* value0, NativeRange* value1)
+		unsafe public static void Assign(NativeRange* target, NativeRange* source)
 		{
 		}
 	}
@@ -272,11 +272,11 @@ namespace std
 	internal struct NativeOffsetValue
 	{
 		[SpecialName]
-		unsafe public static void Assign(NativeOffsetValue* value0, NativeOffsetValue* value1)
+		unsafe public static void Assign(NativeOffsetValue* target, NativeOffsetValue* source)
 		{
 			// Assignment is delegated to native code; the declared size of 48 bytes must match the
 			// native layout.
-			Module1.AssignIterator(value0, value1);
+			Module1.AssignIterator(target, source);
 		}
 	}
 }
@@ -312,11 +312,11 @@ namespace boost.filesystem3
 
 
 			[SpecialName]
-			unsafe public static void Advance(path.iterator* value0)
+			unsafe public static void Advance(path.iterator* value)
 			{
 				// Releases the iterator's storage through the wide-string routine, reinterpreting
 				// the iterator pointer as a string.
-				Module1.ReleaseWideString((std.WideString*)value0);
+				Module1.ReleaseWideString((std.WideString*)value);
 			}
 		}
 	}
