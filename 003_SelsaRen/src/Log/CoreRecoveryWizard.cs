@@ -54,14 +54,14 @@ namespace SelsaRen.Log
 		/// Raises OnRecoveryProgress event
 		/// </summary>
 		protected void
-		raise_OnRecoveryProgress(CoreRecoveryWizard value0, double value1, ulong value2, uint value3)
+		raise_OnRecoveryProgress(CoreRecoveryWizard wizard, double percentageDone, ulong rowsRecovered, uint objectsRecovered)
 		{
 			// Copies the delegate into a local first so a handler removed on another thread
 			// between the check and the call cannot produce a null invocation.
 			RecoveryProgressEventHandler recoveryProgressDelegate = this.m_recoveryProgressDelegate;
 			if (recoveryProgressDelegate != null)
 			{
-				recoveryProgressDelegate(value0, value1, value2, value3);
+				recoveryProgressDelegate(wizard, percentageDone, rowsRecovered, objectsRecovered);
 			}
 		}
 
@@ -80,13 +80,13 @@ namespace SelsaRen.Log
 		/// Raises OnCheckRecoveryStop event
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
-		protected bool raise_OnCheckRecoveryStop(CoreRecoveryWizard value0)
+		protected bool raise_OnCheckRecoveryStop(CoreRecoveryWizard wizard)
 		{
 			// Uses a local copy for the same reason as the progress event.
 			CheckRecoveryStopEventHandler checkRecoveryStopDelegate = this.m_checkRecoveryStopDelegate;
 			if (checkRecoveryStopDelegate != null)
 			{
-				return checkRecoveryStopDelegate(value0);
+				return checkRecoveryStopDelegate(wizard);
 			}
 			// With no subscriber the recovery is never asked to stop.
 			return false;
@@ -182,9 +182,7 @@ namespace SelsaRen.Log
 				// An unrecognised level is logged as an error first, and the original message is
 				// then written at error level so it is not lost.
 				default: // unknown levels assumed error
-					object[] b = new object [1]
-					{level};
-					Error("Unknown log level {0}, assuming error", b);
+					Error("Unknown log level {0}, assuming error", new object[] { level });
 					Error(format, arguments);
 					break;
 			}
