@@ -387,7 +387,7 @@ internal partial class Module1 {
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsBinaryDataEqual(SelsaRen.Common.BinaryData* lhs, SelsaRen.Common.BinaryData* rhs) {
-		return roa(lhs, rhs);
+		return BinaryDataEqual(lhs, rhs);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
