@@ -327,15 +327,15 @@ internal partial class Module1
 
 	internal unsafe static void DestroyVariantContents(int internal_which, int logical_which, boost.detail.variant.destroyer* visitor, void* storage, boost.mpl.IndexArg index, boost.Blob80A.has_fallback_type_ no_backup_flag, boost.mpl.aqx* first, boost.detail.variant.aqy* last)
 	{
-		// Cases 0 and 1 release their storage through owd and return at once. Cases 2 and 3 have
-		// nothing to release. Neither pair reaches the calls below.
+		// Cases 0 and 1 release their storage through DestroyOffset and return at once. Cases 2 and
+		// 3 have nothing to release. Neither pair reaches the calls below.
 		switch (logical_which)
 		{
 			case 0:
 			case 1:
 			{
 				// The storage of cases 0 and 1 is handled as a MappedFile offset.
-				owd((SelsaRen.Common.Win.MappedFile.Offset*)storage);
+				DestroyOffset((SelsaRen.Common.Win.MappedFile.Offset*)storage);
 				return;
 			}
 			case 2:
@@ -404,12 +404,12 @@ internal partial class Module1
 
 	internal unsafe static void DestroyMappedIterator(int internal_which, boost.detail.variant.destroyer* visitor, void* storage, SelsaRen.Common.Win.aor.iterator* t, boost.Blob80A.has_fallback_type_ fallback, int ignored)
 	{
-		owd((SelsaRen.Common.Win.MappedFile.Offset*)storage);
+		DestroyOffset((SelsaRen.Common.Win.MappedFile.Offset*)storage);
 	}
 
 	internal unsafe static void DestroyMappedReverseIterator(int internal_which, boost.detail.variant.destroyer* visitor, void* storage, SelsaRen.Common.Win.aor.reverse_iterator* t, boost.Blob80A.has_fallback_type_ fallback, int ignored)
 	{
-		owd((SelsaRen.Common.Win.MappedFile.Offset*)storage);
+		DestroyOffset((SelsaRen.Common.Win.MappedFile.Offset*)storage);
 	}
 
 	internal unsafe static void DestroySegmentPositionSet(int internal_which, boost.detail.variant.destroyer* visitor, void* storage, LogSourceMetadataTraits.LogOperationsSetSegmentPosition** t, boost.Blob80A.has_fallback_type_ fallback, int ignored)
@@ -434,9 +434,9 @@ internal partial class Module1
 	{
 		if (x != null)
 		{
-			// Same order as DisposeRowHistory: wis releases the reader's contents before its
-			// memory is freed. Null is ignored.
-			wis(x);
+			// Same order as DisposeRowHistory: DestroyRandomReader releases the reader's contents
+			// before its memory is freed. Null is ignored.
+			DestroyRandomReader(x);
 			delete((void*)x);
 		}
 	}
@@ -445,16 +445,17 @@ internal partial class Module1
 	{
 		if (x != null)
 		{
-			// wiq must run before delete for the same reason. Null is ignored.
-			wiq(x);
+			// DestroySequentialReader must run before delete for the same reason. Null is ignored.
+			DestroySequentialReader(x);
 			delete((void*)x);
 		}
 	}
 
 	internal unsafe static void* ReleaseRandomReaderAndFree(LogSourceRandomReader* reader, uint u)
 	{
-		// Bit 0 of u decides the free, as in ReleaseRowHistoryAndFree. wis runs whatever u holds.
-		wis(reader);
+		// Bit 0 of u decides the free, as in ReleaseRowHistoryAndFree. DestroyRandomReader runs
+		// whatever u holds.
+		DestroyRandomReader(reader);
 		if ((u & 1) != 0)
 		{
 			delete((void*)reader);
@@ -464,7 +465,7 @@ internal partial class Module1
 
 	internal unsafe static void* ReleaseSequentialReaderAndFree(LogSourceSequentialReader* reader, uint u)
 	{
-		wiq(reader);
+		DestroySequentialReader(reader);
 		if ((u & 1) != 0)
 		{
 			delete((void*)reader);
@@ -474,12 +475,12 @@ internal partial class Module1
 
 	internal unsafe static void DestroyMappedIteratorAlt(int which, boost.detail.variant.destroyer* visitor, void* storage, SelsaRen.Common.Win.aor.iterator* unused, boost.mpl.SlotArg dummy)
 	{
-		owd((SelsaRen.Common.Win.MappedFile.Offset*)storage);
+		DestroyOffset((SelsaRen.Common.Win.MappedFile.Offset*)storage);
 	}
 
 	internal unsafe static void DestroyMappedReverseIteratorAlt(int which, boost.detail.variant.destroyer* visitor, void* storage, SelsaRen.Common.Win.aor.reverse_iterator* unused, boost.mpl.SlotArg dummy)
 	{
-		owd((SelsaRen.Common.Win.MappedFile.Offset*)storage);
+		DestroyOffset((SelsaRen.Common.Win.MappedFile.Offset*)storage);
 	}
 
 	internal unsafe static void DestroySegmentPositionSetAlt(int which, boost.detail.variant.destroyer* visitor, void* storage, LogSourceMetadataTraits.LogOperationsSetSegmentPosition** unused, boost.mpl.SlotArg dummy)
@@ -497,7 +498,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyMappedIteratorOperand(boost.detail.variant.destroyer* visitor, SelsaRen.Common.Win.aor.iterator* operand, int ignored)
 	{
-		owd((SelsaRen.Common.Win.MappedFile.Offset*)operand);
+		DestroyOffset((SelsaRen.Common.Win.MappedFile.Offset*)operand);
 	}
 
 	internal unsafe static SelsaRen.Common.Win.aor.reverse_iterator* AsMappedReverseIterator(void* storage)
@@ -507,7 +508,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyMappedReverseOperand(boost.detail.variant.destroyer* visitor, SelsaRen.Common.Win.aor.reverse_iterator* operand, int ignored)
 	{
-		owd((SelsaRen.Common.Win.MappedFile.Offset*)operand);
+		DestroyOffset((SelsaRen.Common.Win.MappedFile.Offset*)operand);
 	}
 
 	internal unsafe static LogSourceMetadataTraits.LogOperationsSetSegmentPosition** AsSegmentPositionSet(void* storage)
@@ -530,8 +531,9 @@ internal partial class Module1
 
 	internal unsafe static void* ReleaseMappedIteratorAndFree(SelsaRen.Common.Win.aor.iterator* iterator, uint u)
 	{
-		// owd always runs on the iterator storage. The block is freed only when bit 0 of u is set.
-		owd((SelsaRen.Common.Win.MappedFile.Offset*)iterator);
+		// DestroyOffset always runs on the iterator storage. The block is freed only when bit 0 of u
+		// is set.
+		DestroyOffset((SelsaRen.Common.Win.MappedFile.Offset*)iterator);
 		if ((u & 1) != 0)
 		{
 			delete((void*)iterator);
@@ -541,7 +543,7 @@ internal partial class Module1
 
 	internal unsafe static void* ReleaseMappedReverseIteratorAndFree(SelsaRen.Common.Win.aor.reverse_iterator* iterator, uint u)
 	{
-		owd((SelsaRen.Common.Win.MappedFile.Offset*)iterator);
+		DestroyOffset((SelsaRen.Common.Win.MappedFile.Offset*)iterator);
 		if ((u & 1) != 0)
 		{
 			delete((void*)iterator);
@@ -551,12 +553,12 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseMappedIterator(SelsaRen.Common.Win.aor.iterator* iterator)
 	{
-		owd((SelsaRen.Common.Win.MappedFile.Offset*)iterator);
+		DestroyOffset((SelsaRen.Common.Win.MappedFile.Offset*)iterator);
 	}
 
 	internal unsafe static void ReleaseMappedReverseIterator(SelsaRen.Common.Win.aor.reverse_iterator* iterator)
 	{
-		owd((SelsaRen.Common.Win.MappedFile.Offset*)iterator);
+		DestroyOffset((SelsaRen.Common.Win.MappedFile.Offset*)iterator);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
