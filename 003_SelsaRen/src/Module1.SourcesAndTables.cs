@@ -22,7 +22,7 @@ internal partial class Module1
     /// <summary>
     /// Returns null for every type queried.
     /// </summary>
-    internal static unsafe void* NullAqwTypeInfo(boost.detail.LogSourceCounter* counter, type_info* type)
+    internal static unsafe void* NullLogSourceCounterTypeInfo(boost.detail.LogSourceCounter* counter, type_info* type)
     {
         return null;
     }
@@ -115,7 +115,7 @@ internal partial class Module1
     /// <summary>
     /// Returns null for every type queried.
     /// </summary>
-    internal static unsafe void* NullCdvTypeInfo(boost.detail.TableReaderCounter* counter, type_info* type)
+    internal static unsafe void* NullTableReaderCounterTypeInfo(boost.detail.TableReaderCounter* counter, type_info* type)
     {
         return null;
     }
@@ -189,42 +189,42 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe std.NativeBlock* CastForeachDetailToKi(boost.foreach_detail_.NativeBlockRef* reference)
+    internal static unsafe std.NativeBlock* CastForeachDetailToNativeBlock(boost.foreach_detail_.NativeBlockRef* reference)
     {
         return (std.NativeBlock*)reference;
     }
 
-    internal static unsafe std.NativeBlock* ReadKiPointer(boost.ConnectionInfo* info)
+    internal static unsafe std.NativeBlock* ReadNativeBlockPointer(boost.ConnectionInfo* info)
     {
         return *(std.NativeBlock**)info;
     }
 
-    internal static unsafe std.NativeSettings* ReadCegPointer(boost.SettingsPointer* pointer)
+    internal static unsafe std.NativeSettings* ReadNativeSettingsPointer(boost.SettingsPointer* pointer)
     {
         return *(std.NativeSettings**)pointer;
     }
 
-    internal static unsafe std.NativeSettings* ReadCegPointerSecond(boost.SettingsPointer* pointer)
+    internal static unsafe std.NativeSettings* ReadNativeSettingsPointerSecond(boost.SettingsPointer* pointer)
     {
         return *(std.NativeSettings**)pointer;
     }
 
-    internal static unsafe std.NativeList* CastCeiToCec(boost.foreach_detail_.NativeListRef* reference)
+    internal static unsafe std.NativeList* CastNativeListRefToNativeList(boost.foreach_detail_.NativeListRef* reference)
     {
         return (std.NativeList*)reference;
     }
 
-    internal static unsafe std.MetadataList* ReadCejPointer(boost.DatabaseMetadata* metadata)
+    internal static unsafe std.MetadataList* ReadMetadataListPointer(boost.DatabaseMetadata* metadata)
     {
         return *(std.MetadataList**)metadata;
     }
 
-    internal static unsafe std.MetadataList* ReadCejPointerSecond(boost.DatabaseMetadata* metadata)
+    internal static unsafe std.MetadataList* ReadMetadataListPointerSecond(boost.DatabaseMetadata* metadata)
     {
         return *(std.MetadataList**)metadata;
     }
 
-    internal static unsafe std.MetadataList* CastCekToCej(boost.foreach_detail_.MetadataListRef* reference)
+    internal static unsafe std.MetadataList* CastMetadataListRefToMetadataList(boost.foreach_detail_.MetadataListRef* reference)
     {
         return (std.MetadataList*)reference;
     }
@@ -306,12 +306,12 @@ internal partial class Module1
         return (SelsaRen.Log.Database.ProcessServerSideLogMessageEventHandler)GCHandle.FromIntPtr(*(IntPtr*)handle).Target;
     }
 
-    internal static unsafe void DeleteCenPointer(std.ListProxyOwner* owner)
+    internal static unsafe void DeleteListProxyOwnerPointer(std.ListProxyOwner* owner)
     {
         delete(*(void**)owner);
     }
 
-    internal static unsafe void DeleteCeoPointer(std.ListValueOwner* owner)
+    internal static unsafe void DeleteListValueOwnerPointer(std.ListValueOwner* owner)
     {
         delete(*(void**)owner);
     }
@@ -320,7 +320,7 @@ internal partial class Module1
     /// Frees only the block that the storage's first field points to, not the storage itself.
     /// Calling it twice on the same storage frees that block twice.
     /// </summary>
-    internal static unsafe void DeleteCepPointer(std.ListNodeStorage* storage)
+    internal static unsafe void DeleteListNodeStoragePointer(std.ListNodeStorage* storage)
     {
         delete(*(void**)storage);
     }
@@ -328,7 +328,7 @@ internal partial class Module1
     /// <summary>
     /// Frees the block that the storage's first field points to. The storage itself is not freed.
     /// </summary>
-    internal static unsafe void DeleteCeqPointer(std.ListHeadStorage* storage)
+    internal static unsafe void DeleteListHeadStoragePointer(std.ListHeadStorage* storage)
     {
         delete(*(void**)storage);
     }
@@ -343,7 +343,7 @@ internal partial class Module1
         return allocator;
     }
 
-    internal static unsafe std.WideStringComparer* ReturnIk(std.NativeListBase* list, std.WideStringComparer* comparer)
+    internal static unsafe std.WideStringComparer* ReturnWideStringComparer(std.NativeListBase* list, std.WideStringComparer* comparer)
     {
         return comparer;
     }
@@ -366,7 +366,7 @@ internal partial class Module1
     /// Equals ulong.MaxValue / 40 rounded down (18446744073709551615 / 40 = 461168601842738790).
     /// This is the largest count whose product with 40 bytes still fits in a ulong.
     /// </summary>
-    internal static unsafe ulong MaxSizeCeb(std.NativeListBase* list)
+    internal static unsafe ulong MaxSizeNativeListBase(std.NativeListBase* list)
     {
         return 461168601842738790ul;
     }
@@ -393,13 +393,13 @@ internal partial class Module1
     /// <summary>
     /// Only the pointer in the slot is cleared. The object it pointed to is not freed here.
     /// </summary>
-    internal static unsafe std.ListProxySlot* ClearCetPointer(std.ListProxySlot* slot)
+    internal static unsafe std.ListProxySlot* ClearListProxySlotPointer(std.ListProxySlot* slot)
     {
         *(void**)slot = null;
         return slot;
     }
 
-    internal static unsafe std.ListValueSlot* ClearCeuPointer(std.ListValueSlot* slot)
+    internal static unsafe std.ListValueSlot* ClearListValueSlotPointer(std.ListValueSlot* slot)
     {
         *(void**)slot = null;
         return slot;
@@ -408,7 +408,7 @@ internal partial class Module1
     /// <summary>
     /// Links the storage and an 8-byte block both ways. The block holds a pointer back to storage,
     /// and storage's first field holds the block. If allocation yields null, the first field is
-    /// left null. DeleteCepPointer frees this block through that first field.
+    /// left null. DeleteListNodeStoragePointer frees this block through that first field.
     /// </summary>
     internal static unsafe std.ListNodeStorage* InitializeNodeHolder(std.ListNodeStorage* storage, std.WideStringComparer* comparer, std.NativeCounter* allocator)
     {
@@ -433,8 +433,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same two-way link as InitializeNodeHolder. DeleteCeqPointer frees the block. The comparer is
-    /// taken by value and not used.
+    /// Same two-way link as InitializeNodeHolder. DeleteListHeadStoragePointer frees the block. The
+    /// comparer is taken by value and not used.
     /// </summary>
     internal static unsafe std.ListHeadStorage* InitializeHeadHolder(std.ListHeadStorage* storage, std.WideStringComparer comparer, std.NativeCounter* allocator)
     {
@@ -453,13 +453,13 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe boost.foreach_detail_.NativeBlockForeach* InitForeachTl(boost.foreach_detail_.NativeBlockForeach* wrapper, std.NativeBlock* value, boost.mpl.IndexArg* unused)
+    internal static unsafe boost.foreach_detail_.NativeBlockForeach* InitForeachNativeBlock(boost.foreach_detail_.NativeBlockForeach* wrapper, std.NativeBlock* value, boost.mpl.IndexArg* unused)
     {
         *(std.NativeBlock**)wrapper = value;
         return wrapper;
     }
 
-    internal static unsafe boost.foreach_detail_.NativeListForeach* InitForeachCfd(boost.foreach_detail_.NativeListForeach* wrapper, std.NativeList* value, boost.mpl.IndexArg* unused)
+    internal static unsafe boost.foreach_detail_.NativeListForeach* InitForeachNativeList(boost.foreach_detail_.NativeListForeach* wrapper, std.NativeList* value, boost.mpl.IndexArg* unused)
     {
         *(std.NativeList**)wrapper = value;
         return wrapper;
@@ -470,13 +470,13 @@ internal partial class Module1
         IncrementConstIterator((std.NativeListBase.const_iterator*)current);
     }
 
-    internal static unsafe boost.foreach_detail_.MetadataListForeach* InitForeachCfp(boost.foreach_detail_.MetadataListForeach* wrapper, std.MetadataList* value, boost.mpl.IndexArg* unused)
+    internal static unsafe boost.foreach_detail_.MetadataListForeach* InitForeachMetadataList(boost.foreach_detail_.MetadataListForeach* wrapper, std.MetadataList* value, boost.mpl.IndexArg* unused)
     {
         *(std.MetadataList**)wrapper = value;
         return wrapper;
     }
 
-    internal static unsafe std.NodePointerAllocator* ReturnCes(std.NodePointerAllocator* allocator, std.NativeCounter* other)
+    internal static unsafe std.NodePointerAllocator* ReturnNodePointerAllocator(std.NodePointerAllocator* allocator, std.NativeCounter* other)
     {
         return allocator;
     }
@@ -498,7 +498,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.NodeAllocator* ReturnCer(std.NodeAllocator* allocator, std.NativeCounter* other)
+    internal static unsafe std.NodeAllocator* ReturnNodeAllocator(std.NodeAllocator* allocator, std.NativeCounter* other)
     {
         return allocator;
     }
@@ -514,7 +514,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe boost.foreach_detail_.NativeBlockForeach* CopyForeachTl(boost.foreach_detail_.NativeBlockForeach* wrapper, std.NativeBlock** value)
+    internal static unsafe boost.foreach_detail_.NativeBlockForeach* CopyForeachNativeBlock(boost.foreach_detail_.NativeBlockForeach* wrapper, std.NativeBlock** value)
     {
         *(std.NativeBlock**)wrapper = *value;
         return wrapper;
@@ -526,13 +526,13 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe boost.foreach_detail_.NativeListForeach* CopyForeachCfd(boost.foreach_detail_.NativeListForeach* wrapper, std.NativeList** value)
+    internal static unsafe boost.foreach_detail_.NativeListForeach* CopyForeachNativeList(boost.foreach_detail_.NativeListForeach* wrapper, std.NativeList** value)
     {
         *(std.NativeList**)wrapper = *value;
         return wrapper;
     }
 
-    internal static unsafe boost.foreach_detail_.MetadataListForeach* CopyForeachCfp(boost.foreach_detail_.MetadataListForeach* wrapper, std.MetadataList** value)
+    internal static unsafe boost.foreach_detail_.MetadataListForeach* CopyForeachMetadataList(boost.foreach_detail_.MetadataListForeach* wrapper, std.MetadataList** value)
     {
         *(std.MetadataList**)wrapper = *value;
         return wrapper;
@@ -549,62 +549,62 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.NativeBlock* ReturnKi(std.NativeBlock* value)
+    internal static unsafe std.NativeBlock* ReturnNativeBlock(std.NativeBlock* value)
     {
         return value;
     }
 
-    internal static unsafe std.NativeBlock** CastToKiPointer(boost.foreach_detail_.auto_any_base* any)
+    internal static unsafe std.NativeBlock** CastToNativeBlockPointer(boost.foreach_detail_.auto_any_base* any)
     {
         return (std.NativeBlock**)any;
     }
 
-    internal static unsafe std.NativeBlock* ReturnKiAlt(std.NativeBlock* value)
+    internal static unsafe std.NativeBlock* ReturnNativeBlockAlt(std.NativeBlock* value)
     {
         return value;
     }
 
-    internal static unsafe std.NativeBlockIterator* CastToVj(boost.foreach_detail_.auto_any_base* any)
+    internal static unsafe std.NativeBlockIterator* CastToNativeBlockIterator(boost.foreach_detail_.auto_any_base* any)
     {
         return (std.NativeBlockIterator*)any;
     }
 
-    internal static unsafe std.NativeList* ReturnCec(std.NativeList* value)
+    internal static unsafe std.NativeList* ReturnNativeList(std.NativeList* value)
     {
         return value;
     }
 
-    internal static unsafe std.NativeList** CastToCecPointer(boost.foreach_detail_.auto_any_base* any)
+    internal static unsafe std.NativeList** CastToNativeListPointer(boost.foreach_detail_.auto_any_base* any)
     {
         return (std.NativeList**)any;
     }
 
-    internal static unsafe std.NativeList* ReturnCecAlt(std.NativeList* value)
+    internal static unsafe std.NativeList* ReturnNativeListAlt(std.NativeList* value)
     {
         return value;
     }
 
-    internal static unsafe std.NativeListBase.iterator* CastToCeIterator(boost.foreach_detail_.auto_any_base* any)
+    internal static unsafe std.NativeListBase.iterator* CastToNativeListIterator(boost.foreach_detail_.auto_any_base* any)
     {
         return (std.NativeListBase.iterator*)any;
     }
 
-    internal static unsafe std.MetadataList* ReturnCej(std.MetadataList* value)
+    internal static unsafe std.MetadataList* ReturnMetadataList(std.MetadataList* value)
     {
         return value;
     }
 
-    internal static unsafe std.MetadataList** CastToCejPointer(boost.foreach_detail_.auto_any_base* any)
+    internal static unsafe std.MetadataList** CastToMetadataListPointer(boost.foreach_detail_.auto_any_base* any)
     {
         return (std.MetadataList**)any;
     }
 
-    internal static unsafe std.MetadataList* ReturnCejAlt(std.MetadataList* value)
+    internal static unsafe std.MetadataList* ReturnMetadataListAlt(std.MetadataList* value)
     {
         return value;
     }
 
-    internal static unsafe std.MetadataListIterator* CastToCfu(boost.foreach_detail_.auto_any_base* any)
+    internal static unsafe std.MetadataListIterator* CastToMetadataListIterator(boost.foreach_detail_.auto_any_base* any)
     {
         return (std.MetadataListIterator*)any;
     }
@@ -623,55 +623,55 @@ internal partial class Module1
     /// <summary>
     /// Returns null for every type queried.
     /// </summary>
-    internal static unsafe void* NullAakTypeInfo(boost.detail.NativeBlockCounter* counter, type_info* type)
+    internal static unsafe void* NullNativeBlockCounterTypeInfo(boost.detail.NativeBlockCounter* counter, type_info* type)
     {
         return null;
     }
 
-    internal static unsafe std.NativeBlock* ReturnKiWithInt(std.NativeBlock* value, int unused)
+    internal static unsafe std.NativeBlock* ReturnNativeBlockWithInt(std.NativeBlock* value, int unused)
     {
         return value;
     }
 
-    internal static unsafe boost.detail.NativeBlockHolder* StoreKiInAam(boost.detail.NativeBlockHolder* holder, std.NativeBlock* value)
+    internal static unsafe boost.detail.NativeBlockHolder* StoreNativeBlockInHolder(boost.detail.NativeBlockHolder* holder, std.NativeBlock* value)
     {
         *(std.NativeBlock**)holder = value;
         return holder;
     }
 
-    internal static unsafe std.NativeBlock* LoadKiFromAam(boost.detail.NativeBlockHolder* holder)
+    internal static unsafe std.NativeBlock* LoadNativeBlockFromHolder(boost.detail.NativeBlockHolder* holder)
     {
         return *(std.NativeBlock**)holder;
     }
 
-    internal static unsafe std.NativeList* ReturnCecWithInt(std.NativeList* value, int unused)
+    internal static unsafe std.NativeList* ReturnNativeListWithInt(std.NativeList* value, int unused)
     {
         return value;
     }
 
-    internal static unsafe boost.detail.NativeListHolder* StoreCecInCfy(boost.detail.NativeListHolder* holder, std.NativeList* value)
+    internal static unsafe boost.detail.NativeListHolder* StoreNativeListInHolder(boost.detail.NativeListHolder* holder, std.NativeList* value)
     {
         *(std.NativeList**)holder = value;
         return holder;
     }
 
-    internal static unsafe std.NativeList* LoadCecFromCfy(boost.detail.NativeListHolder* holder)
+    internal static unsafe std.NativeList* LoadNativeListFromHolder(boost.detail.NativeListHolder* holder)
     {
         return *(std.NativeList**)holder;
     }
 
-    internal static unsafe std.MetadataList* ReturnCejWithInt(std.MetadataList* value, int unused)
+    internal static unsafe std.MetadataList* ReturnMetadataListWithInt(std.MetadataList* value, int unused)
     {
         return value;
     }
 
-    internal static unsafe boost.detail.MetadataListHolder* StoreCejInCga(boost.detail.MetadataListHolder* holder, std.MetadataList* value)
+    internal static unsafe boost.detail.MetadataListHolder* StoreMetadataListInHolder(boost.detail.MetadataListHolder* holder, std.MetadataList* value)
     {
         *(std.MetadataList**)holder = value;
         return holder;
     }
 
-    internal static unsafe std.MetadataList* LoadCejFromCga(boost.detail.MetadataListHolder* holder)
+    internal static unsafe std.MetadataList* LoadMetadataListFromHolder(boost.detail.MetadataListHolder* holder)
     {
         return *(std.MetadataList**)holder;
     }
@@ -679,7 +679,7 @@ internal partial class Module1
     /// <summary>
     /// Returns null for every type queried.
     /// </summary>
-    internal static unsafe void* NullCgbTypeInfo(boost.detail.ConnectionCounter* counter, type_info* type)
+    internal static unsafe void* NullConnectionCounterTypeInfo(boost.detail.ConnectionCounter* counter, type_info* type)
     {
         return null;
     }
@@ -729,13 +729,13 @@ internal partial class Module1
     /// <summary>
     /// Clearing the slot does not free the functor it pointed to.
     /// </summary>
-    internal static unsafe std.FunctorSlot* ClearCgePointer(std.FunctorSlot* slot)
+    internal static unsafe std.FunctorSlot* ClearFunctorSlotPointer(std.FunctorSlot* slot)
     {
         *(void**)slot = null;
         return slot;
     }
 
-    internal static unsafe std.FunctorSlotAlt* ClearCgfPointer(std.FunctorSlotAlt* slot)
+    internal static unsafe std.FunctorSlotAlt* ClearFunctorSlotAltPointer(std.FunctorSlotAlt* slot)
     {
         *(void**)slot = null;
         return slot;
@@ -765,13 +765,13 @@ internal partial class Module1
         return value;
     }
 
-    internal static unsafe boost.detail.LogHandlerAdapterHolder* StoreLogHandlerAdapterInCgi(boost.detail.LogHandlerAdapterHolder* holder, SelsaRen.Log.ProcessServerSideLogMessageEventHandlerAdapter* value)
+    internal static unsafe boost.detail.LogHandlerAdapterHolder* StoreLogHandlerAdapterInHolder(boost.detail.LogHandlerAdapterHolder* holder, SelsaRen.Log.ProcessServerSideLogMessageEventHandlerAdapter* value)
     {
         *(SelsaRen.Log.ProcessServerSideLogMessageEventHandlerAdapter**)holder = value;
         return holder;
     }
 
-    internal static unsafe SelsaRen.Log.ProcessServerSideLogMessageEventHandlerAdapter* LoadLogHandlerAdapterFromCgi(boost.detail.LogHandlerAdapterHolder* holder)
+    internal static unsafe SelsaRen.Log.ProcessServerSideLogMessageEventHandlerAdapter* LoadLogHandlerAdapterFromHolder(boost.detail.LogHandlerAdapterHolder* holder)
     {
         return *(SelsaRen.Log.ProcessServerSideLogMessageEventHandlerAdapter**)holder;
     }
@@ -793,17 +793,17 @@ internal partial class Module1
         return false;
     }
 
-    internal static unsafe std.TableRowList* ReadCgnPointer(boost.TableRowListPointer* pointer)
+    internal static unsafe std.TableRowList* ReadTableRowListPointer(boost.TableRowListPointer* pointer)
     {
         return *(std.TableRowList**)pointer;
     }
 
-    internal static unsafe std.TableRowList* ReadCgnPointerSecond(boost.TableRowListPointer* pointer)
+    internal static unsafe std.TableRowList* ReadTableRowListPointerSecond(boost.TableRowListPointer* pointer)
     {
         return *(std.TableRowList**)pointer;
     }
 
-    internal static unsafe std.TableRowList* CastToCgn(boost.foreach_detail_.TableRowListRef* reference)
+    internal static unsafe std.TableRowList* CastToTableRowList(boost.foreach_detail_.TableRowListRef* reference)
     {
         return (std.TableRowList*)reference;
     }
@@ -820,7 +820,7 @@ internal partial class Module1
     /// Same two-way link between storage and an 8-byte block. A null allocation leaves the
     /// storage's first field null.
     /// </summary>
-    internal static unsafe std.TableRowStorage* InitializeAomHolder(std.TableRowStorage* storage, std.TableRowAllocator* allocator)
+    internal static unsafe std.TableRowStorage* InitializeTableRowStorage(std.TableRowStorage* storage, std.TableRowAllocator* allocator)
     {
         void* memory = @new(8ul);
         if (memory != null)
@@ -831,7 +831,7 @@ internal partial class Module1
         return storage;
     }
 
-    internal static unsafe std.TableRowAllocator* ReturnApb(std.TableRowAllocator* allocator)
+    internal static unsafe std.TableRowAllocator* ReturnTableRowAllocator(std.TableRowAllocator* allocator)
     {
         return allocator;
     }
@@ -839,7 +839,7 @@ internal partial class Module1
     /// <summary>
     /// other is ignored. The allocator is returned unchanged.
     /// </summary>
-    internal static unsafe std.TableRowAllocator* CopyApb(std.TableRowAllocator* allocator, std.TableRowAllocator* other)
+    internal static unsafe std.TableRowAllocator* CopyTableRowAllocator(std.TableRowAllocator* allocator, std.TableRowAllocator* other)
     {
         return allocator;
     }
@@ -847,15 +847,15 @@ internal partial class Module1
     /// <summary>
     /// Equals 2^60 - 1, which is ulong.MaxValue / 16, so count * 16 cannot overflow a ulong.
     /// </summary>
-    internal static unsafe ulong MaxSizeAky(std.RecoveryItem* item)
+    internal static unsafe ulong MaxSizeRecoveryItem(std.RecoveryItem* item)
     {
         return 1152921504606846975ul;
     }
 
     /// <summary>
-    /// Same two-way link as InitializeAomHolder.
+    /// Same two-way link as InitializeTableRowStorage.
     /// </summary>
-    internal static unsafe std.TableRowHeadStorage* InitializeAoqHolder(std.TableRowHeadStorage* storage, std.TableRowAllocator* allocator)
+    internal static unsafe std.TableRowHeadStorage* InitializeTableRowHeadStorage(std.TableRowHeadStorage* storage, std.TableRowAllocator* allocator)
     {
         void* memory = @new(8ul);
         if (memory != null)
@@ -869,22 +869,22 @@ internal partial class Module1
     /// <summary>
     /// Only the slot is cleared. Nothing is freed.
     /// </summary>
-    internal static unsafe std.TableRowSlot* ClearCgqPointer(std.TableRowSlot* slot)
+    internal static unsafe std.TableRowSlot* ClearTableRowSlotPointer(std.TableRowSlot* slot)
     {
         *(void**)slot = null;
         return slot;
     }
 
-    internal static unsafe std.TableRowSlotAlt* ClearCgrPointer(std.TableRowSlotAlt* slot)
+    internal static unsafe std.TableRowSlotAlt* ClearTableRowSlotAltPointer(std.TableRowSlotAlt* slot)
     {
         *(void**)slot = null;
         return slot;
     }
 
     /// <summary>
-    /// Same limit as MaxSizeAky: 2^60 - 1, so count * 16 stays within a ulong.
+    /// Same limit as MaxSizeRecoveryItem: 2^60 - 1, so count * 16 stays within a ulong.
     /// </summary>
-    internal static unsafe ulong MaxSizeApb(std.TableRowAllocator* allocator)
+    internal static unsafe ulong MaxSizeTableRowAllocator(std.TableRowAllocator* allocator)
     {
         return 1152921504606846975ul;
     }
@@ -898,7 +898,7 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe boost.foreach_detail_.TableRowListForeach* InitForeachCha(boost.foreach_detail_.TableRowListForeach* wrapper, std.TableRowList* value, boost.mpl.IndexArg* unused)
+    internal static unsafe boost.foreach_detail_.TableRowListForeach* InitForeachTableRowList(boost.foreach_detail_.TableRowListForeach* wrapper, std.TableRowList* value, boost.mpl.IndexArg* unused)
     {
         *(std.TableRowList**)wrapper = value;
         return wrapper;
@@ -909,28 +909,28 @@ internal partial class Module1
         return allocator;
     }
 
-    internal static unsafe boost.foreach_detail_.TableRowListForeach* CopyForeachCha(boost.foreach_detail_.TableRowListForeach* wrapper, std.TableRowList** value)
+    internal static unsafe boost.foreach_detail_.TableRowListForeach* CopyForeachTableRowList(boost.foreach_detail_.TableRowListForeach* wrapper, std.TableRowList** value)
     {
         *(std.TableRowList**)wrapper = *value;
         return wrapper;
     }
 
-    internal static unsafe std.TableRowList* ReturnCgn(std.TableRowList* value)
+    internal static unsafe std.TableRowList* ReturnTableRowList(std.TableRowList* value)
     {
         return value;
     }
 
-    internal static unsafe std.TableRowList** CastToCgnPointer(boost.foreach_detail_.auto_any_base* any)
+    internal static unsafe std.TableRowList** CastToTableRowListPointer(boost.foreach_detail_.auto_any_base* any)
     {
         return (std.TableRowList**)any;
     }
 
-    internal static unsafe std.TableRowList* ReturnCgnAlt(std.TableRowList* value)
+    internal static unsafe std.TableRowList* ReturnTableRowListAlt(std.TableRowList* value)
     {
         return value;
     }
 
-    internal static unsafe std.TableRowListIterator* CastToChe(boost.foreach_detail_.auto_any_base* any)
+    internal static unsafe std.TableRowListIterator* CastToTableRowListIterator(boost.foreach_detail_.auto_any_base* any)
     {
         return (std.TableRowListIterator*)any;
     }
@@ -955,18 +955,18 @@ internal partial class Module1
         AssignTableRowId(slot, value);
     }
 
-    internal static unsafe std.TableRowList* ReturnCgnWithInt(std.TableRowList* value, int unused)
+    internal static unsafe std.TableRowList* ReturnTableRowListWithInt(std.TableRowList* value, int unused)
     {
         return value;
     }
 
-    internal static unsafe boost.detail.TableRowListHolder* StoreCgnInChh(boost.detail.TableRowListHolder* holder, std.TableRowList* value)
+    internal static unsafe boost.detail.TableRowListHolder* StoreTableRowListInHolder(boost.detail.TableRowListHolder* holder, std.TableRowList* value)
     {
         *(std.TableRowList**)holder = value;
         return holder;
     }
 
-    internal static unsafe std.TableRowList* LoadCgnFromChh(boost.detail.TableRowListHolder* holder)
+    internal static unsafe std.TableRowList* LoadTableRowListFromHolder(boost.detail.TableRowListHolder* holder)
     {
         return *(std.TableRowList**)holder;
     }
@@ -994,13 +994,13 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe std.TableRowIteratorSlot* ClearChiPointer(std.TableRowIteratorSlot* slot)
+    internal static unsafe std.TableRowIteratorSlot* ClearTableRowIteratorSlotPointer(std.TableRowIteratorSlot* slot)
     {
         *(void**)slot = null;
         return slot;
     }
 
-    internal static unsafe std.TableRowIteratorSlotAlt* ClearChjPointer(std.TableRowIteratorSlotAlt* slot)
+    internal static unsafe std.TableRowIteratorSlotAlt* ClearTableRowIteratorSlotAltPointer(std.TableRowIteratorSlotAlt* slot)
     {
         *(void**)slot = null;
         return slot;
