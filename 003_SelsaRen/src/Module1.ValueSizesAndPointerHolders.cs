@@ -243,7 +243,7 @@ internal partial class Module1
         return false;
     }
 
-    internal unsafe static ulong GetSerializedSizeEa(
+    internal unsafe static ulong GetSerializedSizeEngineSizedValueE(
         SelsaRen.EngineCore.EngineSizedValueE* t)
     {
         return Module1.GetEngineSizedValueESize(t);
@@ -316,7 +316,7 @@ internal partial class Module1
         return false;
     }
 
-    internal unsafe static ulong GetSerializedSizeBnb(
+    internal unsafe static ulong GetSerializedSizeEngineSizedValueB(
         SelsaRen.EngineCore.EngineSizedValueB* t)
     {
         return Module1.GetEngineSizedValueBSize(t);
@@ -433,7 +433,7 @@ internal partial class Module1
         return false;
     }
 
-    internal unsafe static ulong GetSerializedSizeBnf(
+    internal unsafe static ulong GetSerializedSizeEngineSizedValueF(
         SelsaRen.EngineCore.EngineSizedValueF* t)
     {
         return Module1.GetEngineSizedValueFSize(t);
@@ -523,7 +523,7 @@ internal partial class Module1
         return false;
     }
 
-    internal unsafe static ulong GetSerializedSizeBng(
+    internal unsafe static ulong GetSerializedSizeEngineSizedValueG(
         SelsaRen.EngineCore.EngineSizedValueG* t)
     {
         return Module1.GetEngineSizedValueGSize(t);
