@@ -610,13 +610,11 @@ internal partial class Module1 {
 		if (scale < 3u) {
 			timeLength = 3ul;
 		} else {
-			long length;
 			if (scale >= 5u) {
-				length = 5L;
+				timeLength = 5ul;
 			} else {
-				length = 4L;
+				timeLength = 4ul;
 			}
-			timeLength = (ulong)length;
 		}
 		return timeLength + 3ul;
 	}
@@ -642,13 +640,10 @@ internal partial class Module1 {
 		if (scale < 3u) {
 			return 3ul;
 		}
-		long length;
 		if (scale >= 5u) {
-			length = 5L;
-		} else {
-			length = 4L;
+			return 5ul;
 		}
-		return (ulong)length;
+		return 4ul;
 	}
 
 	/// <summary>
@@ -661,13 +656,11 @@ internal partial class Module1 {
 		if (scale < 3u) {
 			timeLength = 3ul;
 		} else {
-			long length;
 			if (scale >= 5u) {
-				length = 5L;
+				timeLength = 5ul;
 			} else {
-				length = 4L;
+				timeLength = 4ul;
 			}
-			timeLength = (ulong)length;
 		}
 		return timeLength;
 	}
@@ -689,7 +682,7 @@ internal partial class Module1 {
 	/// before any write.
 	/// </summary>
 	internal static unsafe void SwapCharPointers(char** _Left, char** _Right) {
-		if ((nint)_Left != (nint)_Right) {
+		if (_Left != _Right) {
 			char* temp = *_Left;
 			*_Left = *_Right;
 			*_Right = temp;
