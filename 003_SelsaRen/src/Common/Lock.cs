@@ -42,7 +42,7 @@ namespace SelsaRen.Common
         /// </summary>
         /// <param name="monitor">the object to lock on</param>
         /// <param name="waitForLock">whether to block the caller until the lock is
-        /// avaiable</param>
+        /// available</param>
         public Lock(object monitor, bool waitForLock)
         {
             m_monitor = monitor;
@@ -173,7 +173,7 @@ namespace SelsaRen.Common
                 // TryEnter without a timeout returns at once instead of waiting.
                 if (Monitor.TryEnter(m_monitor))
                 {
-                    // make a single attempt to accquire the lock
+                    // make a single attempt to acquire the lock
                     m_state = LockState.Locked;
                 }
                 else
@@ -185,7 +185,7 @@ namespace SelsaRen.Common
 
         /// <summary>
         /// Release a previously acquired lock.  If the lock has not been previously
-        /// acuired this method does nothing.
+        /// acquired this method does nothing.
         /// </summary>
         public void Unlock()
         {
@@ -206,7 +206,7 @@ namespace SelsaRen.Common
         /// <param name="state"></param>
         private void TransitionLockState(LockState state)
         {
-            // check that we are only transitining between locked and unlocked states
+            // check that we are only transitioning between locked and unlocked states
             switch (state)
             {
                 case LockState.Locked:
@@ -281,7 +281,7 @@ namespace SelsaRen.Common
         private LockState m_state;
 
         /// <summary>
-        /// Modelss the state of a lock.
+        /// Models the state of a lock.
         /// </summary>
         public enum LockState
         {

@@ -47,7 +47,7 @@ namespace SelsaRen.Common
 		/// <summary>
 		/// Initializes the buffers.
 		/// </summary>
-		/// <param name="bufferSize">Bufer size.</param>
+		/// <param name="bufferSize">Buffer size.</param>
 		public Separate1on1BoundedBuffer(int bufferSize)
 		{
 			// One monitor guards only the swap handshake. Enqueue and Dequeue otherwise touch only
