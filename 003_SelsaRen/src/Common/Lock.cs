@@ -42,7 +42,7 @@ namespace SelsaRen.Common
         /// </summary>
         /// <param name="monitor">the object to lock on</param>
         /// <param name="waitForLock">whether to block the caller until the lock is
-        /// avaiable</param>
+        /// available</param>
         public Lock(object monitor, bool waitForLock)
         {
             m_monitor = monitor;
@@ -81,7 +81,7 @@ namespace SelsaRen.Common
         {
             // TryLocked is never stored as the state, so IsLocked and IsUnlocked are always
             // opposites.
-            get { return (LockState.Locked == m_state) ? true : false; }
+            get { return LockState.Locked == m_state; }
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace SelsaRen.Common
         /// </summary>
         public bool IsUnlocked
         {
-            get { return (LockState.Unlocked == m_state) ? true : false; }
+            get { return LockState.Unlocked == m_state; }
         }
 
         /// <summary>
@@ -109,9 +109,7 @@ namespace SelsaRen.Common
             // The caller must hold the monitor, or Monitor throws SynchronizationLockException.
             // There is no timeout, and on return the monitor is held again, so the state stays
             // Locked.
-            bool wait = Monitor.Wait(m_monitor);
-
-            return wait;
+            return Monitor.Wait(m_monitor);
         }
 
         /// <summary>
@@ -172,12 +170,10 @@ namespace SelsaRen.Common
         {
             if (LockState.Locked != m_state)
             {
-                Debug.Assert(true);
-
                 // TryEnter without a timeout returns at once instead of waiting.
                 if (Monitor.TryEnter(m_monitor))
                 {
-                    // make a single attempt to accquire the lock
+                    // make a single attempt to acquire the lock
                     m_state = LockState.Locked;
                 }
                 else
@@ -189,7 +185,7 @@ namespace SelsaRen.Common
 
         /// <summary>
         /// Release a previously acquired lock.  If the lock has not been previously
-        /// acuired this method does nothing.
+        /// acquired this method does nothing.
         /// </summary>
         public void Unlock()
         {
@@ -210,7 +206,7 @@ namespace SelsaRen.Common
         /// <param name="state"></param>
         private void TransitionLockState(LockState state)
         {
-            // check that we are only transitining between locked and unlocked states
+            // check that we are only transitioning between locked and unlocked states
             switch (state)
             {
                 case LockState.Locked:
@@ -285,7 +281,7 @@ namespace SelsaRen.Common
         private LockState m_state;
 
         /// <summary>
-        /// Modelss the state of a lock.
+        /// Models the state of a lock.
         /// </summary>
         public enum LockState
         {

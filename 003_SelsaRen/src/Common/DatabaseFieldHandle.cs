@@ -5,7 +5,7 @@ using SelsaRen.EngineCore;
 
 namespace SelsaRen.Common
 {
-    public partial class NativeHandle2
+    public partial class DatabaseFieldHandle
         : IDisposable
     {
 			private unsafe boost.NativeField* m_ptr;
@@ -54,7 +54,7 @@ namespace SelsaRen.Common
 				boost.NativeField* field = m_ptr;
 				if (field != null)
 				{
-					Module1.rob(field);
+					Module1.DestroyNativeField(field);
 					Module1.delete(field);
 				}
 				// Cleared so a repeated Dispose call skips the release calls.
@@ -62,7 +62,7 @@ namespace SelsaRen.Common
 			}
 			else
 			{
-				zvq();
+				ReleaseNative();
 			}
 		}
 
