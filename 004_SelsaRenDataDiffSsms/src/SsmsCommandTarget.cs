@@ -760,7 +760,7 @@ namespace SelsaRen.DataDiff.Ssms {
             {
                 LogHelper.LogInformation("SsmsCommandTarget OnStartupComplete invoked.");
 
-                bool isMarshallingMutexNotCreated;
+                bool isMarshallingMutexCreated;
 
                 IObjectExplorerService objectExplorerService = (IObjectExplorerService)ServiceCache.ServiceProvider.GetService(typeof(IObjectExplorerService));
                 // The tree is read from a private field, and the field name differs between host
@@ -781,7 +781,7 @@ namespace SelsaRen.DataDiff.Ssms {
 
                 // With initiallyOwned true, the first instance owns the named mutex; later
                 // instances open it without owning it, and this is reported through the out flag.
-                this.isReadyMutex = new Mutex(true, this.mutexName, out isMarshallingMutexNotCreated);
+                this.isReadyMutex = new Mutex(true, this.mutexName, out isMarshallingMutexCreated);
             }
             catch (Exception exc)
             {
