@@ -10,6 +10,7 @@ using SelsaRen.Diff.Engine.Db;
 using SelsaRen.Diff.Example;
 using SelsaRen.Diff.Integration;
 using SelsaRen.Diff.Integration.UI.Controls.Compare;
+using SelsaRen.Diff.UI;
 using SelsaRen.Stubs.SqlServer;
 using SelsaRen.Tests.Part004;
 using SelsaRen.Tests.Support;
@@ -83,6 +84,9 @@ namespace SelsaRen.Tests.Part002
                 Assert.Empty(Ui.CloseDialogs(Ui.Field<Button>(pair, "btnReverse").PerformClick));
                 Assert.Equal("Inventory/reader", Side(pair.SourceDataSource));
                 Assert.Equal("Sales/sa", Side(pair.DestinationDataSource));
+                pair.SaveOptions();
+                Assert.Equal("Inventory", Commons.Tp.Database1.DatabaseInfo.DatabaseName);
+                Assert.Equal("Sales", Commons.Tp.Database2.DatabaseInfo.DatabaseName);
 
                 Assert.Empty(Ui.CloseDialogs(Ui.Field<Button>(pair, "btnClone").PerformClick));
                 Assert.Equal("Inventory/reader", Side(pair.DestinationDataSource));

@@ -345,10 +345,11 @@ namespace SelsaRen.Common.UI.Controls
             get { return cmbDatabase.Items.Cast<string>().ToArray(); }
         }
 
-        /// <summary>Shows the settings of dbInfo and saves into it later.</summary>
+        /// <summary>Shows the settings of dbInfo and saves into it later, unless dbInfo is another control that only shows settings.</summary>
         public void LoadOptions(IDatabaseInfo dbInfo, bool dbInfoIsCorrect, bool doPopulate)
         {
-            m_dbInfo = dbInfo;
+            if (!(dbInfo is Control))
+                m_dbInfo = dbInfo;
             if (dbInfo != null)
                 Clone(dbInfo, true);
             if (doPopulate && dbInfoIsCorrect && AutoRefreshDatabases)
